@@ -1,0 +1,32 @@
+#pragma warning disable 109
+
+using System.Security;
+using System.Security.Permissions;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Web;
+using System.Web.Security;
+using System.Web.Mail;
+using System.Web.UI;
+
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using FirebirdSql.Data.Firebird;
+using UnCliptografia.Units;
+using Delphi=Borland.Delphi;
+	namespace ComoFunciona.Units{
+		public sealed class ComoFunciona
+		{
+			public static void ClassInit()
+			{
+			}
+
+			private class Implementation
+			{
+				private TWebForm1 TWebForm1;
+			} /* Implementation */
+		} /* ComoFunciona */
+
+	}

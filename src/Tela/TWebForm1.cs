@@ -1,0 +1,69 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using Tela.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+namespace Tela
+{
+	[TUnitName("Tela")]
+	public class TWebForm1 : System.Web.UI.Page
+	{
+
+		private void InitializeComponent()
+		{
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		
+		[ComVisibleAttribute(false)]
+		[CLSCompliantAttribute(false)]
+		public class eg : Borland.Delphi.c
+		{
+			static public TWebForm1.eg nc;
+			public eg()
+			{
+			  this.FInstanceTypeHandle = typeof(TWebForm1).TypeHandle;
+			}
+			static eg()
+			{
+			  nc = new TWebForm1.eg();
+			  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TWebForm1).TypeHandle);
+			}
+			public virtual Object __n44d8890f883820620ec58307()
+			{
+			  Object result = new TWebForm1();
+			  return result;
+			}
+		}
+
+		static TWebForm1()
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Tela.Units.Tela).TypeHandle);
+		}
+		public TWebForm1()
+		{
+		}
+		#region Web Form Designer generated code
+        override protected void OnInit(EventArgs e)
+        {
+            // CODEGEN: This call is required by the ASP.NET Web Form Designer.
+            InitializeComponent();
+            base.OnInit(e);
+        }
+        #endregion
+
+		private void Page_Load(System.Object sender, System.EventArgs e)
+		{
+            if (string.Compare(Request.QueryString["action"],null)!=0) 
+            {
+                Session["Resolucao"] = Request.QueryString["res"].ToString();
+                Response.Redirect ("Default.aspx");
+            }
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using Borland.Delphi;
+using Borland.Delphi.System;
+using Borland.Delphi.Windows;
+using ControleMessageBox.Units;
+using Default.Units;
+using FirebirdSql.Data.Firebird;
+using Global.Units;
+
+namespace Usuario.Units
+{
+    /// <summary>
+    /// Forced by velleria after Default, so the data-access units are initialized before it.
+    /// </summary>
+    public sealed class Usuario
+    {
+        
+    }
+}

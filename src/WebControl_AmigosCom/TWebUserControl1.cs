@@ -1,0 +1,64 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Web;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using FirebirdSql.Data.Firebird;
+using WebControl_AmigosCom.Units;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+namespace WebControl_AmigosCom
+{
+	[TUnitName("WebControl_AmigosCom")]
+	public class TWebUserControl1 : System.Web.UI.UserControl
+	{
+
+
+		void InitializeComponent()
+		{
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		
+		[ComVisibleAttribute(false)]
+		[CLSCompliantAttribute(false)]
+		public class ed : Borland.Delphi.c
+		{
+			static public TWebUserControl1.ed mz;
+			public ed()
+			{
+			  this.FInstanceTypeHandle = typeof(TWebUserControl1).TypeHandle;
+			}
+			static ed()
+			{
+			  mz = new TWebUserControl1.ed();
+			  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TWebUserControl1).TypeHandle);
+			}
+			public virtual Object __n44d8890f883820620ec58307()
+			{
+			  Object result = new TWebUserControl1();
+			  return result;
+			}
+		}
+
+		static TWebUserControl1()
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WebControl_AmigosCom.Units.WebControl_AmigosCom).TypeHandle);
+		}
+		public TWebUserControl1()
+		{
+		}
+		#region Web Form Designer generated code
+        override protected void OnInit(EventArgs e)
+        {
+            // CODEGEN: This call is required by the ASP.NET Web Form Designer.
+            InitializeComponent();
+            base.OnInit(e);
+        }
+        #endregion
+
+		private void Page_Load(System.Object sender, System.EventArgs e)
+		{
+		}
+	}
+}

@@ -1,0 +1,27 @@
+#pragma warning disable 109
+
+using System.Security;
+using System.Security.Permissions;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using FirebirdSql.Data.Firebird;
+using Delphi=Borland.Delphi;
+	namespace WebControl_MercadoLivre.Units{
+		public sealed class WebControl_MercadoLivre
+		{
+			public static void ClassInit()
+			{
+			}
+
+			private class Implementation
+			{
+				private TWebUserControl1 TWebUserControl1;
+			} /* Implementation */
+		} /* WebControl_MercadoLivre */
+
+	}
