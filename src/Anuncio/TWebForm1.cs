@@ -11,7 +11,7 @@ namespace Anuncio
   using System.Web.UI.WebControls;
   using global::Anuncio.Units;
   using ControleMessageBox;
-  using FirebirdSql.Data.Firebird;
+  using FirebirdSql.Data.FirebirdClient;
   using System.IO;
   using Borland.Delphi;
   using Borland.Vcl.Units;
@@ -30,12 +30,12 @@ namespace Anuncio
     protected System.Web.UI.WebControls.DataGrid DataGrid1;
     protected System.Web.UI.HtmlControls.HtmlInputFile file1;
     protected System.Web.UI.WebControls.Button ButExcluirImg;
-    protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapter1;
-    protected FirebirdSql.Data.Firebird.FbConnection FbConnection1;
-    protected FirebirdSql.Data.Firebird.FbCommand FbCommand4;
+    protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapter1;
+    protected FirebirdSql.Data.FirebirdClient.FbConnection FbConnection1;
+    protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand4;
     protected System.Data.DataSet DataSet1;
-    protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapter2;
-    protected FirebirdSql.Data.Firebird.FbCommand FbCommand8;
+    protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapter2;
+    protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand8;
     protected System.Web.UI.WebControls.Button ButCancelar;
     protected System.Web.UI.WebControls.Button ButExcluir;
     protected System.Web.UI.WebControls.Button Button2;
@@ -46,17 +46,17 @@ namespace Anuncio
     protected System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
     protected System.Web.UI.WebControls.DropDownList DropDownListDias;
     protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator4;
-    protected FirebirdSql.Data.Firebird.FbCommand FbCommand1;
-    protected FirebirdSql.Data.Firebird.FbCommand FbCommand2;
-    protected FirebirdSql.Data.Firebird.FbCommand FbCommand3;
-    protected FirebirdSql.Data.Firebird.FbCommand FbCommand5;
-    protected FirebirdSql.Data.Firebird.FbCommand FbCommand6;
-    protected FirebirdSql.Data.Firebird.FbCommand FbCommand7;
-    protected FirebirdSql.Data.Firebird.FbCommand FbCommand9;
-    protected FirebirdSql.Data.Firebird.FbCommand FbCommand10;
+    protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand1;
+    protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand2;
+    protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand3;
+    protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand5;
+    protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand6;
+    protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand7;
+    protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand9;
+    protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand10;
     protected System.Web.UI.WebControls.Button ButNovo;
     protected System.Web.UI.WebControls.ImageButton ImageButton1;
-    protected FirebirdSql.Data.Firebird.FbCommand FbCommandVerifica;
+    protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommandVerifica;
     protected System.Web.UI.WebControls.CheckBox CheckBox1;
     protected System.Web.UI.WebControls.Label Label1;
     protected System.Web.UI.WebControls.Label Label2;
@@ -68,21 +68,21 @@ namespace Anuncio
     private void InitializeComponent()
     {
         var _ = new AppSettingsReader();
-        this.FbCommand1 = new FirebirdSql.Data.Firebird.FbCommand();
-        this.FbCommand2 = new FirebirdSql.Data.Firebird.FbCommand();
-        this.FbCommand3 = new FirebirdSql.Data.Firebird.FbCommand();
-        this.FbCommand4 = new FirebirdSql.Data.Firebird.FbCommand();
-        this.FbCommand5 = new FirebirdSql.Data.Firebird.FbCommand();
-        this.FbCommand6 = new FirebirdSql.Data.Firebird.FbCommand();
-        this.FbCommand7 = new FirebirdSql.Data.Firebird.FbCommand();
-        this.FbCommand8 = new FirebirdSql.Data.Firebird.FbCommand();
-        this.FbCommand9 = new FirebirdSql.Data.Firebird.FbCommand();
-        this.FbCommand10 = new FirebirdSql.Data.Firebird.FbCommand();
-        this.FbCommandVerifica = new FirebirdSql.Data.Firebird.FbCommand();
-        this.FbConnection1 = new FirebirdSql.Data.Firebird.FbConnection();
+        this.FbCommand1 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+        this.FbCommand2 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+        this.FbCommand3 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+        this.FbCommand4 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+        this.FbCommand5 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+        this.FbCommand6 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+        this.FbCommand7 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+        this.FbCommand8 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+        this.FbCommand9 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+        this.FbCommand10 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+        this.FbCommandVerifica = new FirebirdSql.Data.FirebirdClient.FbCommand();
+        this.FbConnection1 = new FirebirdSql.Data.FirebirdClient.FbConnection();
         this.DataSet1 = new System.Data.DataSet();
-        this.FbDataAdapter1 = new FirebirdSql.Data.Firebird.FbDataAdapter();
-        this.FbDataAdapter2 = new FirebirdSql.Data.Firebird.FbDataAdapter();
+        this.FbDataAdapter1 = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+        this.FbDataAdapter2 = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
         ((System.ComponentModel.ISupportInitialize)(this.DataSet1)).BeginInit();
         this.DropDownList.SelectedIndexChanged += new System.EventHandler(this.DropDownList_SelectedIndexChanged);
         this.ImageButton1.Click += new System.Web.UI.ImageClickEventHandler(this.ImageButton1_Click);
@@ -98,44 +98,44 @@ namespace Anuncio
         this.FbCommand2.CommandText = "select anun_cod, anun_secao, anun_titulo, anun_descricao, anun_imagem, usu_cod, an" +
     "un_data, anun_confirmacao from anuncios where usu_cod = @p1 order by 2";
         this.FbCommand2.Connection = this.FbConnection1;
-        this.FbCommand2.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "usu_cod", System.Data.DataRowVersion.Current, null));
+        this.FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "usu_cod", System.Data.DataRowVersion.Current, null));
         this.FbCommand4.CommandText = "DELETE FROM ANUNCIOS WHERE (ANUN_COD = @p1)";
-        this.FbCommand4.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "ANUN_COD", System.Data.DataRowVersion.Original, null));
+        this.FbCommand4.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "ANUN_COD", System.Data.DataRowVersion.Original, null));
         this.FbCommand10.CommandText = "DELETE FROM ANUNCIOS WHERE (ANUN_COD = @p1 AND USU_COD = @p6)";
         this.FbCommand10.Connection = this.FbConnection1;
-        this.FbCommand10.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "ANUN_COD", System.Data.DataRowVersion.Original, null));
-        this.FbCommand10.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p6", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "USU_COD", System.Data.DataRowVersion.Original, null));
+        this.FbCommand10.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "ANUN_COD", System.Data.DataRowVersion.Original, null));
+        this.FbCommand10.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p6", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "USU_COD", System.Data.DataRowVersion.Original, null));
         this.FbCommand7.CommandText = "INSERT INTO ANUNCIOS (ANUN_SECAO,ANUN_TITULO,ANUN_DESCRICAO,ANUN_IMAGEM,USU_COD,AN" +
     "UN_DATA,ANUN_CONFIRMACAO) VALUES (@p2,@p3,@p4,@p5,@p6,@p7,@p8)";
         this.FbCommand7.Connection = this.FbConnection1;
-        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p2", FirebirdSql.Data.Firebird.FbDbType.VarChar, 30, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_SECAO", System.Data.DataRowVersion.Current, null));
-        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p3", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_TITULO", System.Data.DataRowVersion.Current, null));
-        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p4", FirebirdSql.Data.Firebird.FbDbType.Text, 0, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_DESCRICAO", System.Data.DataRowVersion.Current, null));
-        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p5", FirebirdSql.Data.Firebird.FbDbType.VarChar, 250, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_IMAGEM", System.Data.DataRowVersion.Current, null));
-        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p6", FirebirdSql.Data.Firebird.FbDbType.Integer, 4, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "USU_COD", System.Data.DataRowVersion.Current, null));
-        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p7", FirebirdSql.Data.Firebird.FbDbType.Date, 0, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_DATA", System.Data.DataRowVersion.Current, null));
-        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p8", FirebirdSql.Data.Firebird.FbDbType.Char, 1, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_CONFIRMACAO", System.Data.DataRowVersion.Current, null));
+        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p2", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 30, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_SECAO", System.Data.DataRowVersion.Current, null));
+        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p3", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_TITULO", System.Data.DataRowVersion.Current, null));
+        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p4", FirebirdSql.Data.FirebirdClient.FbDbType.Text, 0, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_DESCRICAO", System.Data.DataRowVersion.Current, null));
+        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p5", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 250, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_IMAGEM", System.Data.DataRowVersion.Current, null));
+        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p6", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 4, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "USU_COD", System.Data.DataRowVersion.Current, null));
+        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p7", FirebirdSql.Data.FirebirdClient.FbDbType.Date, 0, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_DATA", System.Data.DataRowVersion.Current, null));
+        this.FbCommand7.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p8", FirebirdSql.Data.FirebirdClient.FbDbType.Char, 1, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_CONFIRMACAO", System.Data.DataRowVersion.Current, null));
         this.FbCommand1.CommandText = "select anun_cod, anun_secao, anun_titulo, anun_descricao, anun_imagem, usu_cod, an" +
     "un_data, anun_confirmacao from anuncios where anun_cod = @p1";
         this.FbCommand1.Connection = this.FbConnection1;
-        this.FbCommand1.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "anun_cod", System.Data.DataRowVersion.Current, null));
+        this.FbCommand1.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "anun_cod", System.Data.DataRowVersion.Current, null));
         this.FbCommand9.CommandText = "UPDATE ANUNCIOS SET ANUN_SECAO = @p2,ANUN_TITULO = @p3,ANUN_DESCRICAO = @p4,ANUN_I" +
     "MAGEM = @p5,USU_COD = @p6,ANUN_DATA = @p7,ANUN_CONFIRMACAO = @p8 WHERE (ANUN_COD =" +
     " @p1 AND USU_COD = @p9)";
         this.FbCommand9.Connection = this.FbConnection1;
-        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "ANUN_COD", System.Data.DataRowVersion.Current, null));
-        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p2", FirebirdSql.Data.Firebird.FbDbType.VarChar, 30, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_SECAO", System.Data.DataRowVersion.Current, null));
-        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p3", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_TITULO", System.Data.DataRowVersion.Current, null));
-        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p4", FirebirdSql.Data.Firebird.FbDbType.Text, 0, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_DESCRICAO", System.Data.DataRowVersion.Current, null));
-        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p5", FirebirdSql.Data.Firebird.FbDbType.VarChar, 250, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_IMAGEM", System.Data.DataRowVersion.Current, null));
-        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p6", FirebirdSql.Data.Firebird.FbDbType.Integer, 4, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "USU_COD", System.Data.DataRowVersion.Current, null));
-        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p7", FirebirdSql.Data.Firebird.FbDbType.Date, 0, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_DATA", System.Data.DataRowVersion.Current, null));
-        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p8", FirebirdSql.Data.Firebird.FbDbType.Char, 1, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_CONFIRMACAO", System.Data.DataRowVersion.Current, null));
-        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p9", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "USU_COD", System.Data.DataRowVersion.Original, null));
+        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "ANUN_COD", System.Data.DataRowVersion.Current, null));
+        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p2", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 30, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_SECAO", System.Data.DataRowVersion.Current, null));
+        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p3", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_TITULO", System.Data.DataRowVersion.Current, null));
+        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p4", FirebirdSql.Data.FirebirdClient.FbDbType.Text, 0, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_DESCRICAO", System.Data.DataRowVersion.Current, null));
+        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p5", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 250, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_IMAGEM", System.Data.DataRowVersion.Current, null));
+        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p6", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 4, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "USU_COD", System.Data.DataRowVersion.Current, null));
+        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p7", FirebirdSql.Data.FirebirdClient.FbDbType.Date, 0, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_DATA", System.Data.DataRowVersion.Current, null));
+        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p8", FirebirdSql.Data.FirebirdClient.FbDbType.Char, 1, System.Data.ParameterDirection.Input, true, ((byte)(0)), ((byte)(0)), "ANUN_CONFIRMACAO", System.Data.DataRowVersion.Current, null));
+        this.FbCommand9.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p9", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "USU_COD", System.Data.DataRowVersion.Original, null));
         this.FbCommandVerifica.CommandText = "select count(1) from anuncios where usu_cod = ? and upper(anun_titulo) = ?";
         this.FbCommandVerifica.Connection = this.FbConnection1;
-        this.FbCommandVerifica.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("USUARIO", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "usu_cod", System.Data.DataRowVersion.Current, null));
-        this.FbCommandVerifica.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("TITULO", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40, "anun_titulo"));
+        this.FbCommandVerifica.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("USUARIO", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "usu_cod", System.Data.DataRowVersion.Current, null));
+        this.FbCommandVerifica.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("TITULO", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40, "anun_titulo"));
         this.FbConnection1.ConnectionString = (string)_.GetValue("FbConnection1.ConnectionString", typeof(string));
         this.DataSet1.DataSetName = "NewDataSet";
         this.DataSet1.Locale = new System.Globalization.CultureInfo("pt-BR");
@@ -217,7 +217,7 @@ namespace Anuncio
 
     private void ButSalvar_Click(object sender, System.EventArgs e)
     {
-        FirebirdSql.Data.Firebird.FbDataReader LRegs;
+        FirebirdSql.Data.FirebirdClient.FbDataReader LRegs;
         if (Anuncio == null)
             {
                 FbConnection1.Open();
@@ -360,8 +360,8 @@ namespace Anuncio
 
     public void LerDados()
     {
-        FirebirdSql.Data.Firebird.FbDataReader LRegs;
-        FirebirdSql.Data.Firebird.FbCommand LCom = FbDataAdapter1.SelectCommand;
+        FirebirdSql.Data.FirebirdClient.FbDataReader LRegs;
+        FirebirdSql.Data.FirebirdClient.FbCommand LCom = FbDataAdapter1.SelectCommand;
         LCom.Parameters["@p1"].Value = Anuncio;
         try
             {
@@ -396,7 +396,7 @@ namespace Anuncio
     }
 
 
-    public void ExecutarCommand(FirebirdSql.Data.Firebird.FbCommand Com)
+    public void ExecutarCommand(FirebirdSql.Data.FirebirdClient.FbCommand Com)
     {
         string dsyyyy = null;
         string Dyyyy = null;

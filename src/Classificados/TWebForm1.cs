@@ -7,7 +7,7 @@ namespace Classificados {
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using FirebirdSql.Data.Firebird;
+	using FirebirdSql.Data.FirebirdClient;
 	using ControleMessageBox;
 	using System.Data;
 	using System.Drawing;
@@ -20,8 +20,8 @@ namespace Classificados {
 		protected System.Web.UI.HtmlControls.HtmlGenericControl PageTitulo;
 		protected System.Web.UI.WebControls.Button Button1;
 		protected System.Web.UI.WebControls.DataGrid DataGrid1;
-		protected FirebirdSql.Data.Firebird.FbConnection FbConnection1;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand1;
+		protected FirebirdSql.Data.FirebirdClient.FbConnection FbConnection1;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand1;
 		protected ControleMessageBox.MessageBox MessageBox1;
 		protected System.Web.UI.WebControls.Image Image1;
 		protected System.Web.UI.WebControls.Label Label1;
@@ -35,27 +35,27 @@ namespace Classificados {
 		protected System.Web.UI.WebControls.Label Label9;
 		protected System.Web.UI.WebControls.LinkButton LinkButton1;
 		protected System.Data.DataSet DataSet1;
-		protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapterVerifica;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand4;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand5;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand6;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand7;
+		protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapterVerifica;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand4;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand5;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand6;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand7;
 		protected System.Web.UI.WebControls.DataGrid DataGrid;
 		protected System.Web.UI.WebControls.DataGrid DataGridImg;
-		protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapterImg;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand3;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand8;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand9;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand10;
+		protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapterImg;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand3;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand8;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand9;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand10;
 		protected System.Data.DataSet DataSet2;
 		protected System.Web.UI.WebControls.Button Button2;
 		protected System.Web.UI.WebControls.Button Button3;
-		protected FirebirdSql.Data.Firebird.FbDataAdapter FbDA_ContaAnuncio;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand11;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand12;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand13;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand14;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommandSomaV;
+		protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDA_ContaAnuncio;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand11;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand12;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand13;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand14;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommandSomaV;
 		#endregion
 
 		#region Component Designer generated code
@@ -63,26 +63,26 @@ namespace Classificados {
 		{    
 			System.Configuration.AppSettingsReader AppSettingsReader1;
 			AppSettingsReader1 = new System.Configuration.AppSettingsReader();
-			this.FbConnection1 = new FirebirdSql.Data.Firebird.FbConnection();
-			this.FbCommand1 = new FirebirdSql.Data.Firebird.FbCommand();
+			this.FbConnection1 = new FirebirdSql.Data.FirebirdClient.FbConnection();
+			this.FbCommand1 = new FirebirdSql.Data.FirebirdClient.FbCommand();
 			this.DataSet1 = new System.Data.DataSet();
-			this.FbDataAdapterVerifica = new FirebirdSql.Data.Firebird.FbDataAdapter();
-			this.FbCommand7 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand5 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand4 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand6 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbDataAdapterImg = new FirebirdSql.Data.Firebird.FbDataAdapter();
-			this.FbCommand10 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand8 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand3 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand9 = new FirebirdSql.Data.Firebird.FbCommand();
+			this.FbDataAdapterVerifica = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+			this.FbCommand7 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand5 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand4 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand6 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbDataAdapterImg = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+			this.FbCommand10 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand8 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand3 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand9 = new FirebirdSql.Data.FirebirdClient.FbCommand();
 			this.DataSet2 = new System.Data.DataSet();
-			this.FbDA_ContaAnuncio = new FirebirdSql.Data.Firebird.FbDataAdapter();
-			this.FbCommand14 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand12 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand11 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand13 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommandSomaV = new FirebirdSql.Data.Firebird.FbCommand();
+			this.FbDA_ContaAnuncio = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+			this.FbCommand14 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand12 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand11 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand13 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommandSomaV = new FirebirdSql.Data.FirebirdClient.FbCommand();
 			((System.ComponentModel.ISupportInitialize)(this.DataSet1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.DataSet2)).BeginInit();
 			this.Button1.Click += new System.EventHandler(this.Button1_Click);
@@ -97,7 +97,7 @@ namespace Classificados {
 				"lefone, usu_email from anuncios, usuarios where anuncios.usu_cod = usuarios.usu" +
 				"_cod and anun_cod = ?";
 			this.FbCommand1.Connection = this.FbConnection1;
-			this.FbCommand1.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("ANUNCIO", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "anun_cod", System.Data.DataRowVersion.Current, null));
+			this.FbCommand1.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("ANUNCIO", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "anun_cod", System.Data.DataRowVersion.Current, null));
 			this.DataSet1.DataSetName = "NewDataSet";
 			this.DataSet1.Locale = new System.Globalization.CultureInfo("pt-BR");
 			this.FbDataAdapterVerifica.DeleteCommand = this.FbCommand7;
@@ -107,7 +107,7 @@ namespace Classificados {
 			this.FbCommand7.CommandText = "DELETE FROM ANUNCIOS WHERE (anun_data < CURRENT_DATE and anun_confirmacao = \'2\') " +
 				"";
 			this.FbCommand7.Connection = this.FbConnection1;
-			this.FbCommand7.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ANUN_COD", System.Data.DataRowVersion.Original, null));
+			this.FbCommand7.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ANUN_COD", System.Data.DataRowVersion.Original, null));
 			this.FbCommand5.Connection = this.FbConnection1;
 			this.FbCommand4.CommandText = "select anun_cod, anun_titulo, anun_data, usu_nome, usu_email, anun_visualizacao f" +
 				"rom anuncios, usuarios where anun_data <= CURRENT_DATE and anun_confirmacao = \'1" +
@@ -115,8 +115,8 @@ namespace Classificados {
 			this.FbCommand4.Connection = this.FbConnection1;
 			this.FbCommand6.CommandText = "UPDATE ANUNCIOS SET ANUN_CONFIRMACAO = @p2 where (ANUN_COD = @p1)";
 			this.FbCommand6.Connection = this.FbConnection1;
-			this.FbCommand6.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 4, "ANUN_COD"));
-			this.FbCommand6.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p2", FirebirdSql.Data.Firebird.FbDbType.Char, 1, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "ANUN_CONFIRMACAO", System.Data.DataRowVersion.Current, null));
+			this.FbCommand6.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 4, "ANUN_COD"));
+			this.FbCommand6.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p2", FirebirdSql.Data.FirebirdClient.FbDbType.Char, 1, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "ANUN_CONFIRMACAO", System.Data.DataRowVersion.Current, null));
 			this.FbDataAdapterImg.DeleteCommand = this.FbCommand10;
 			this.FbDataAdapterImg.InsertCommand = this.FbCommand8;
 			this.FbDataAdapterImg.SelectCommand = this.FbCommand3;
@@ -135,12 +135,12 @@ namespace Classificados {
 			this.FbCommand11.Connection = this.FbConnection1;
 			this.FbCommand13.CommandText = "UPDATE ANUNCIOS SET ANUN_VISUALIZACAO = @p2 WHERE (ANUN_COD = @p1)";
 			this.FbCommand13.Connection = this.FbConnection1;
-			this.FbCommand13.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ANUN_COD", System.Data.DataRowVersion.Current, null));
-			this.FbCommand13.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p2", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "ANUN_VISUALIZACAO", System.Data.DataRowVersion.Current, null));
+			this.FbCommand13.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ANUN_COD", System.Data.DataRowVersion.Current, null));
+			this.FbCommand13.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p2", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "ANUN_VISUALIZACAO", System.Data.DataRowVersion.Current, null));
 			this.FbCommandSomaV.CommandText = "UPDATE ANUNCIOS SET ANUN_VISUALIZACAO = ? WHERE (ANUN_COD = ?)";
 			this.FbCommandSomaV.Connection = this.FbConnection1;
-			this.FbCommandSomaV.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("VISUALIZACAO", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "anun_visualizacao", System.Data.DataRowVersion.Current, null));
-			this.FbCommandSomaV.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("COD", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "anun_cod", System.Data.DataRowVersion.Current, null));
+			this.FbCommandSomaV.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("VISUALIZACAO", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "anun_visualizacao", System.Data.DataRowVersion.Current, null));
+			this.FbCommandSomaV.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("COD", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "anun_cod", System.Data.DataRowVersion.Current, null));
 			this.Load += new System.EventHandler(this.Page_Load);
 			((System.ComponentModel.ISupportInitialize)(this.DataSet1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.DataSet2)).EndInit();
@@ -503,7 +503,7 @@ namespace Classificados {
 			}
 		}
 		
-		internal void ExecutarCommandAviso(FirebirdSql.Data.Firebird.FbCommand Com)
+		internal void ExecutarCommandAviso(FirebirdSql.Data.FirebirdClient.FbCommand Com)
 		{
 			Com.Connection.Open();
 			try

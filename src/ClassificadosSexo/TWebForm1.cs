@@ -11,7 +11,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using ControleMessageBox;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using ClassificadosSexo.Units;
 
 namespace ClassificadosSexo

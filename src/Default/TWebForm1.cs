@@ -10,7 +10,7 @@ namespace Default
 	using System.Web.UI;
 	using System.Web.UI.HtmlControls;
 	using System.Web.UI.WebControls;
-	using FirebirdSql.Data.Firebird;
+	using FirebirdSql.Data.FirebirdClient;
 	using ControleMessageBox;
 	using System.Configuration;
     using System.Globalization;
@@ -19,20 +19,20 @@ namespace Default
 
 	public class TWebForm1 : Page
 	{
-		protected FirebirdSql.Data.Firebird.FbDataAdapter FbDA_Padrao;
-		protected FirebirdSql.Data.Firebird.FbConnection FbConnection1;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand1;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand2;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand3;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand4;
+		protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDA_Padrao;
+		protected FirebirdSql.Data.FirebirdClient.FbConnection FbConnection1;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand1;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand2;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand3;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand4;
 		protected System.Data.DataSet DS_Padrao;
 		protected System.Web.UI.WebControls.ListBox ListBox1;
-		protected FirebirdSql.Data.Firebird.FbDataAdapter FbDA_Secao;
+		protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDA_Secao;
 		protected System.Data.DataSet DS_Secao;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand5;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand6;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand7;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand8;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand5;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand6;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand7;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand8;
 		protected System.Web.UI.WebControls.Button Button1;
 		protected System.Web.UI.WebControls.HyperLink HyperLink1;
 		protected System.Web.UI.WebControls.TextBox TextPesquisa;
@@ -45,35 +45,35 @@ namespace Default
 		protected System.Web.UI.WebControls.DropDownList DropList_Estados;
 		protected System.Web.UI.WebControls.DropDownList DropList_Cidades;
 		protected System.Web.UI.WebControls.LinkButton LinkButton1;
-		protected FirebirdSql.Data.Firebird.FbDataAdapter FbDA_Estados;
-		protected FirebirdSql.Data.Firebird.FbDataAdapter FbDA_Cidades;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand9;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand10;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand11;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand12;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand13;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand14;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand15;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand16;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand17;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand18;
+		protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDA_Estados;
+		protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDA_Cidades;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand9;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand10;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand11;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand12;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand13;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand14;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand15;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand16;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand17;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand18;
 		protected System.Web.UI.WebControls.ImageButton ImageButton3;
 		protected System.Web.UI.WebControls.ImageButton ImageButton4;
 		protected System.Web.UI.WebControls.LinkButton LinkButton2;
 		protected ControleMessageBox.MessageBox MessageBox1;
 		protected System.Web.UI.WebControls.ImageButton ImageButton5;
 		protected System.Web.UI.WebControls.Image Image2;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand22;
-		protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapterV1;
-		protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapterV2;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand23;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand24;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand25;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand26;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand27;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand28;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand29;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand30;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand22;
+		protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapterV1;
+		protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapterV2;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand23;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand24;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand25;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand26;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand27;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand28;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand29;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand30;
 		protected System.Data.DataSet DataSetV1;
 		protected System.Data.DataSet DataSetV2;
 		protected System.Web.UI.WebControls.DataGrid DataGridV1;
@@ -82,12 +82,12 @@ namespace Default
 		protected System.Web.UI.WebControls.Label Label2;
 		protected System.Web.UI.WebControls.DataGrid DataGrid2;
 		protected System.Data.DataSet DataSetLateral;
-		protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapterLateral;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand19;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand20;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand21;
+		protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapterLateral;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand19;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand20;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand21;
 		#region Código gerado pelo Web Form Designer
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand31;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand31;
 		protected System.Web.UI.WebControls.Label Label3;
 
 		/// <summary>
@@ -97,50 +97,50 @@ namespace Default
 		private void InitializeComponent()
 		{
             System.Configuration.AppSettingsReader appSettingsReader1 = new System.Configuration.AppSettingsReader();
-			this.FbDA_Padrao = new FirebirdSql.Data.Firebird.FbDataAdapter();
-			this.FbCommand4 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand2 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand1 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbConnection1 = new FirebirdSql.Data.Firebird.FbConnection();
-			this.FbCommand3 = new FirebirdSql.Data.Firebird.FbCommand();
+			this.FbDA_Padrao = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+			this.FbCommand4 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand2 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand1 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbConnection1 = new FirebirdSql.Data.FirebirdClient.FbConnection();
+			this.FbCommand3 = new FirebirdSql.Data.FirebirdClient.FbCommand();
 			this.DS_Padrao = new System.Data.DataSet();
-			this.FbDA_Secao = new FirebirdSql.Data.Firebird.FbDataAdapter();
-			this.FbCommand8 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand6 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand5 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand7 = new FirebirdSql.Data.Firebird.FbCommand();
+			this.FbDA_Secao = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+			this.FbCommand8 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand6 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand5 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand7 = new FirebirdSql.Data.FirebirdClient.FbCommand();
 			this.DS_Secao = new System.Data.DataSet();
-			this.FbCommand12 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand16 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbDA_Estados = new FirebirdSql.Data.Firebird.FbDataAdapter();
-			this.FbCommand17 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand10 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand9 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand11 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbDA_Cidades = new FirebirdSql.Data.Firebird.FbDataAdapter();
-			this.FbCommand18 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand14 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand13 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand15 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand22 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbDataAdapterV1 = new FirebirdSql.Data.Firebird.FbDataAdapter();
-			this.FbCommand26 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand24 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand23 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand25 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbDataAdapterV2 = new FirebirdSql.Data.Firebird.FbDataAdapter();
-			this.FbCommand30 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand28 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand27 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand29 = new FirebirdSql.Data.Firebird.FbCommand();
+			this.FbCommand12 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand16 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbDA_Estados = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+			this.FbCommand17 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand10 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand9 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand11 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbDA_Cidades = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+			this.FbCommand18 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand14 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand13 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand15 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand22 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbDataAdapterV1 = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+			this.FbCommand26 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand24 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand23 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand25 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbDataAdapterV2 = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+			this.FbCommand30 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand28 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand27 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand29 = new FirebirdSql.Data.FirebirdClient.FbCommand();
 			this.DataSetV1 = new System.Data.DataSet();
 			this.DataSetV2 = new System.Data.DataSet();
 			this.DataSetLateral = new System.Data.DataSet();
-			this.FbDataAdapterLateral = new FirebirdSql.Data.Firebird.FbDataAdapter();
-			this.FbCommand31 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand20 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand19 = new FirebirdSql.Data.Firebird.FbCommand();
-			this.FbCommand21 = new FirebirdSql.Data.Firebird.FbCommand();
+			this.FbDataAdapterLateral = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+			this.FbCommand31 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand20 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand19 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+			this.FbCommand21 = new FirebirdSql.Data.FirebirdClient.FbCommand();
 			((System.ComponentModel.ISupportInitialize)(this.DS_Padrao)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.DS_Secao)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.DataSetV1)).BeginInit();
@@ -184,6 +184,11 @@ namespace Default
 			// FbCommand5
 			this.FbCommand5.CommandText = @"select anun_cod, anun_imagem, anun_titulo, anun_secao, usu_estado, usu_cidade from anuncios, usuarios where anun_data >= CURRENT_DATE and anun_secao like @anun_secao and usu_estado like @usu_estado and usu_cidade like @usu_cidade and upper(anun_titulo) like @anun_titulo and anuncios.usu_cod = usuarios.usu_cod or anun_data >= CURRENT_DATE and anun_secao like @anun_secao and usu_estado like @usu_estado and usu_cidade like @usu_cidade and anun_descricao like @anun_descricao and anuncios.usu_cod = usuarios.usu_cod order by 1 desc";
 			this.FbCommand5.Connection = this.FbConnection1;
+			this.FbCommand5.Parameters.Add("@anun_secao", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
+			this.FbCommand5.Parameters.Add("@usu_estado", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
+			this.FbCommand5.Parameters.Add("@usu_cidade", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
+			this.FbCommand5.Parameters.Add("@anun_titulo", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
+			this.FbCommand5.Parameters.Add("@anun_descricao", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
 			// DS_Secao
 			this.DS_Secao.DataSetName = "NewDataSet";
 			this.DS_Secao.Locale = new System.Globalization.CultureInfo("pt-BR");
@@ -309,19 +314,17 @@ namespace Default
 
 		private void DropList_Estados_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-            // Rebinds the cities for the newly chosen state; when the placeholder is chosen the
-            // filter gets non-numeric text, so this binding runs before the placeholder check
-            // below can stop it.
-            DropList_Cidades.DataSource = this.GetCidades(DropList_Estados.SelectedValue);
-            DropList_Cidades.DataTextField = "cnome";
-            DropList_Cidades.DataBind();
-            // A placeholder choice shows a prompt and leaves the grid as it was.
+            // A placeholder choice shows a prompt and leaves the cities and the grid as they were.
             if (DropList_Estados.SelectedValue == "Selecione...")
             {
                 MessageBox1.ShowMessage("Selecione o Estado");
             }
             else
             {
+                // Rebinds the cities for the newly chosen state.
+                DropList_Cidades.DataSource = this.GetCidades(DropList_Estados.SelectedValue);
+                DropList_Cidades.DataTextField = "cnome";
+                DropList_Cidades.DataBind();
                 DataGrid1.CurrentPageIndex = 0;
                 // The section, city and text parameters are reset to '%' so that a state-only
                 // search does not keep values from an earlier search.
@@ -332,7 +335,7 @@ namespace Default
                 }
                 FbDA_Secao.SelectCommand.Parameters[2].Value = '%';
                 FbDA_Secao.SelectCommand.Parameters[3].Value = '%';
-                FbDA_Secao.SelectCommand.Parameters[4].Value = '%';
+                FbDA_Secao.SelectCommand.Parameters[4].Value = "%";
                 // Fill adds rows to DS_Secao, which is rebuilt on every request, so each postback
                 // starts from an empty table.
                 FbDA_Secao.Fill(DS_Secao);
@@ -375,7 +378,7 @@ namespace Default
 			}
 			FbDA_Secao.SelectCommand.Parameters[2].Value = '%';
 			FbDA_Secao.SelectCommand.Parameters[3].Value = '%';
-			FbDA_Secao.SelectCommand.Parameters[4].Value = '%';
+			FbDA_Secao.SelectCommand.Parameters[4].Value = "%";
 			FbDA_Secao.Fill(DS_Secao);
 			DataGrid1.DataSource = DS_Secao;
 			DataGrid1.DataBind();
@@ -409,7 +412,7 @@ namespace Default
                     FbDA_Secao.SelectCommand.Parameters[2].Value = DropList_Cidades.SelectedItem.Text;
                 }
                 FbDA_Secao.SelectCommand.Parameters[3].Value = '%';
-                FbDA_Secao.SelectCommand.Parameters[4].Value = '%';
+                FbDA_Secao.SelectCommand.Parameters[4].Value = "%";
                 FbDA_Secao.Fill(DS_Secao);
                 DataGrid1.DataSource = DS_Secao;
                 DataGrid1.DataBind();

@@ -9,40 +9,40 @@ namespace EstadosCidades {
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
 
-    using FirebirdSql.Data.Firebird;
+    using FirebirdSql.Data.FirebirdClient;
 
     [Borland.Delphi.TUnitName("EstadosCidades")]
     public class TWebForm1 : System.Web.UI.Page {
         protected System.Web.UI.HtmlControls.HtmlGenericControl PageTitulo;
         protected System.Web.UI.WebControls.DropDownList DropDownList1;
         protected System.Web.UI.WebControls.DropDownList DropDownList2;
-        protected FirebirdSql.Data.Firebird.FbConnection FbConnection1;
-        protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapter2;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand4;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand2;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand1;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand3;
-        protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapter3;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand8;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand6;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand5;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand7;
+        protected FirebirdSql.Data.FirebirdClient.FbConnection FbConnection1;
+        protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapter2;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand4;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand2;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand1;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand3;
+        protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapter3;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand8;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand6;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand5;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand7;
         protected System.Web.UI.WebControls.Button Button1;
 
         private void InitializeComponent() {
             System.Configuration.AppSettingsReader configurationAppSettings = new System.Configuration.AppSettingsReader();
 
-            FbConnection1 = new FirebirdSql.Data.Firebird.FbConnection();
-            FbDataAdapter2 = new FirebirdSql.Data.Firebird.FbDataAdapter();
-            FbCommand4 = new FirebirdSql.Data.Firebird.FbCommand();
-            FbCommand2 = new FirebirdSql.Data.Firebird.FbCommand();
-            FbCommand1 = new FirebirdSql.Data.Firebird.FbCommand();
-            FbCommand3 = new FirebirdSql.Data.Firebird.FbCommand();
-            FbDataAdapter3 = new FirebirdSql.Data.Firebird.FbDataAdapter();
-            FbCommand8 = new FirebirdSql.Data.Firebird.FbCommand();
-            FbCommand6 = new FirebirdSql.Data.Firebird.FbCommand();
-            FbCommand5 = new FirebirdSql.Data.Firebird.FbCommand();
-            FbCommand7 = new FirebirdSql.Data.Firebird.FbCommand();
+            FbConnection1 = new FirebirdSql.Data.FirebirdClient.FbConnection();
+            FbDataAdapter2 = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+            FbCommand4 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            FbCommand2 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            FbCommand1 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            FbCommand3 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            FbDataAdapter3 = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+            FbCommand8 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            FbCommand6 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            FbCommand5 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            FbCommand7 = new FirebirdSql.Data.FirebirdClient.FbCommand();
 
             DropDownList1.SelectedIndexChanged += new EventHandler(DropDownList1_SelectedIndexChanged);
             DropDownList2.SelectedIndexChanged += new EventHandler(DropDownList2_SelectedIndexChanged);

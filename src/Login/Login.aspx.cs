@@ -10,9 +10,10 @@ namespace Login
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using System.Data;
-	using FirebirdSql.Data.Firebird;
+	using FirebirdSql.Data.FirebirdClient;
 	using System.Configuration;
 	using ControleMessageBox;
+	using Login = global::Login;
 	[Borland.Delphi.TUnitName("Login")]
 	public class TWebForm1 : System.Web.UI.Page
 	{
@@ -29,7 +30,7 @@ namespace Login
 						// Lower-casing the input matches the query's lower(usu_email), so the
 						// e-mail lookup ignores case on both sides.
 						FbCommand1.Parameters[0].Value = TextMail.Text.ToLower();
-						FirebirdSql.Data.Firebird.FbDataReader query = FbCommand1.ExecuteReader();
+						FirebirdSql.Data.FirebirdClient.FbDataReader query = FbCommand1.ExecuteReader();
 						// Only the first matching row is read; an unknown e-mail skips straight to
 						// the error message.
 						if (query.Read())
@@ -155,8 +156,8 @@ namespace Login
 		private void  InitializeComponent()
 		{
 			System.Configuration.AppSettingsReader configurationAppSettings = new System.Configuration.AppSettingsReader();
-			this.FbConnection1 = new FirebirdSql.Data.Firebird.FbConnection();
-			this.FbCommand1 = new FirebirdSql.Data.Firebird.FbCommand();
+			this.FbConnection1 = new FirebirdSql.Data.FirebirdClient.FbConnection();
+			this.FbCommand1 = new FirebirdSql.Data.FirebirdClient.FbCommand();
 			this.ButFinalizar.Click += new System.EventHandler(this.ButFinalizar_Click);
 			this.ButRegistro.Click += new System.EventHandler(this.ButRegistro_Click);
 			this.ButCancelar.Click += new System.EventHandler(this.ButCancelar_Click);
@@ -165,11 +166,11 @@ namespace Login
 			this.FbCommand1.CommandText = "select usu_cod,usu_nome,usu_email,usu_senha from usuarios where lower(usu_email) " +
 			    "= ?";
 			this.FbCommand1.Connection = this.FbConnection1;
-			this.FbCommand1.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("EMAIL", FirebirdSql.Data.Firebird.FbDbType.VarChar, 0, System.Data.ParameterDirection.Input, false, ((System.Byte) (0)), ((System.Byte) (0)), "usu_email", System.Data.DataRowVersion.Current, null));
+			this.FbCommand1.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("EMAIL", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 0, System.Data.ParameterDirection.Input, false, ((System.Byte) (0)), ((System.Byte) (0)), "usu_email", System.Data.DataRowVersion.Current, null));
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
-		protected FirebirdSql.Data.Firebird.FbConnection FbConnection1;
-		protected FirebirdSql.Data.Firebird.FbCommand FbCommand1;
+		protected FirebirdSql.Data.FirebirdClient.FbConnection FbConnection1;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand1;
 		protected ControleMessageBox.MessageBox MessageBox1;
 		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
 		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator2;

@@ -6,7 +6,7 @@ namespace NovaSenha {
     using System.Web.UI.WebControls;
 
     using ControleMessageBox;
-    using FirebirdSql.Data.Firebird;
+    using FirebirdSql.Data.FirebirdClient;
     using System.Web.Mail;
 
     [Borland.Delphi.TUnitName("NovaSenha")]
@@ -18,17 +18,17 @@ namespace NovaSenha {
         protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
         protected System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
         protected ControleMessageBox.MessageBox MessageBox1;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand1;
-        protected FirebirdSql.Data.Firebird.FbConnection FbConnection1;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand2;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand1;
+        protected FirebirdSql.Data.FirebirdClient.FbConnection FbConnection1;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand2;
         internal object SenhaTemp;
 
         private void InitializeComponent() {
             System.Configuration.AppSettingsReader configurationAppSettings = new System.Configuration.AppSettingsReader();
 
-            FbCommand1 = new FirebirdSql.Data.Firebird.FbCommand();
-            FbConnection1 = new FirebirdSql.Data.Firebird.FbConnection();
-            FbCommand2 = new FirebirdSql.Data.Firebird.FbCommand();
+            FbCommand1 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            FbConnection1 = new FirebirdSql.Data.FirebirdClient.FbConnection();
+            FbCommand2 = new FirebirdSql.Data.FirebirdClient.FbCommand();
 
             Button1.Click += new EventHandler(Button1_Click);
             Button2.Click += new EventHandler(Button2_Click);
@@ -36,14 +36,14 @@ namespace NovaSenha {
 
             FbCommand1.CommandText = "select usu_email from usuarios where lower(usu_email) = ?";
             FbCommand1.Connection = FbConnection1;
-            FbCommand1.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("EMAIL", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, "usu_email"));
+            FbCommand1.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("EMAIL", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, "usu_email"));
 
             FbConnection1.ConnectionString = ((System.Configuration.AppSettingsReader)configurationAppSettings).GetValue("FbConnection1.ConnectionString", typeof(string)) as string;
 
             FbCommand2.CommandText = "UPDATE usuarios SET usu_senha = ? WHERE (usu_email = ?)";
             FbCommand2.Connection = FbConnection1;
-            FbCommand2.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("SENHA", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, "usu_senha"));
-            FbCommand2.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("MAIL", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, "usu_email"));
+            FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("SENHA", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, "usu_senha"));
+            FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("MAIL", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, "usu_email"));
         }
 
         private void Button2_Click(object sender, EventArgs e) {

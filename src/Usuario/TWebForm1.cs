@@ -7,7 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using ControleMessageBox;
 using Borland.Delphi;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using System.Web.Mail;
 using Usuario.Units;
 using UsuarioUnit = Usuario.Units.Usuario;
@@ -28,8 +28,8 @@ namespace Usuario
         protected System.Web.UI.WebControls.TextBox TextMail;
         protected System.Web.UI.WebControls.Button ButCancelar;
         protected System.Web.UI.WebControls.TextBox TextSenha;
-        protected FirebirdSql.Data.Firebird.FbConnection FbConnection1;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand4;
+        protected FirebirdSql.Data.FirebirdClient.FbConnection FbConnection1;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand4;
         protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
         protected System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
         protected ControleMessageBox.MessageBox MessageBox1;
@@ -38,33 +38,33 @@ namespace Usuario
         protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator4;
         protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator5;
         protected System.Web.UI.WebControls.Button ButAnuncio;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommandVerifica;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommandVerifica;
         protected System.Web.UI.WebControls.Label LabelTitulo;
         protected System.Web.UI.WebControls.Button ButSalvar;
         protected System.Web.UI.WebControls.RegularExpressionValidator RegularExpressionValidator1;
         protected System.Web.UI.WebControls.Button Button2;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand8;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand12;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand8;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand12;
         protected System.Web.UI.WebControls.Label Label1;
         protected System.Web.UI.WebControls.LinkButton LinkButton1;
         protected System.Web.UI.WebControls.CheckBox CheckBox1;
-        protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapter1;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand1;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand2;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand3;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand5;
+        protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapter1;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand1;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand2;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand3;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand5;
         protected System.Web.UI.WebControls.DropDownList DropDownList1;
         protected System.Web.UI.WebControls.DropDownList DropDownList2;
-        protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapter3;
-        protected FirebirdSql.Data.Firebird.FbDataAdapter FbDataAdapter2;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand6;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand7;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand9;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand10;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand11;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand13;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand14;
-        protected FirebirdSql.Data.Firebird.FbCommand FbCommand15;
+        protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapter3;
+        protected FirebirdSql.Data.FirebirdClient.FbDataAdapter FbDataAdapter2;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand6;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand7;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand9;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand10;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand11;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand13;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand14;
+        protected FirebirdSql.Data.FirebirdClient.FbCommand FbCommand15;
         protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator6;
         #endregion
 
@@ -89,26 +89,26 @@ namespace Usuario
         private void InitializeComponent()
         {
             System.Configuration.AppSettingsReader configurationAppSettings = new System.Configuration.AppSettingsReader();
-            this.FbConnection1 = new FirebirdSql.Data.Firebird.FbConnection();
-            this.FbCommand4 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommandVerifica = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommand8 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommand12 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbDataAdapter1 = new FirebirdSql.Data.Firebird.FbDataAdapter();
-            this.FbCommand5 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommand2 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommand1 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommand3 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbDataAdapter3 = new FirebirdSql.Data.Firebird.FbDataAdapter();
-            this.FbCommand15 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommand13 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommand11 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommand14 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbDataAdapter2 = new FirebirdSql.Data.Firebird.FbDataAdapter();
-            this.FbCommand10 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommand7 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommand6 = new FirebirdSql.Data.Firebird.FbCommand();
-            this.FbCommand9 = new FirebirdSql.Data.Firebird.FbCommand();
+            this.FbConnection1 = new FirebirdSql.Data.FirebirdClient.FbConnection();
+            this.FbCommand4 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommandVerifica = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommand8 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommand12 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbDataAdapter1 = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+            this.FbCommand5 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommand2 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommand1 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommand3 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbDataAdapter3 = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+            this.FbCommand15 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommand13 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommand11 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommand14 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbDataAdapter2 = new FirebirdSql.Data.FirebirdClient.FbDataAdapter();
+            this.FbCommand10 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommand7 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommand6 = new FirebirdSql.Data.FirebirdClient.FbCommand();
+            this.FbCommand9 = new FirebirdSql.Data.FirebirdClient.FbCommand();
             this.DropDownList1.SelectedIndexChanged += new System.EventHandler(this.DropDownList1_SelectedIndexChanged);
             this.ButSalvar.Click += new System.EventHandler(this.ButSalvar_Click);
             this.ButCancelar.Click += new System.EventHandler(this.ButCancelar_Click);
@@ -118,40 +118,40 @@ namespace Usuario
             FbConnection1.ConnectionString = ((string)(configurationAppSettings.GetValue("FbConnection1.ConnectionString", typeof(string))));
             this.FbCommand4.CommandText = "DELETE FROM USUARIOS WHERE (USU_COD = @p1)";
             this.FbCommand4.Connection = this.FbConnection1;
-            this.FbCommand4.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 4, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "USU_COD", System.Data.DataRowVersion.Original, null));
+            this.FbCommand4.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 4, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "USU_COD", System.Data.DataRowVersion.Original, null));
             this.FbCommandVerifica.CommandText = "select count(1) from usuarios where lower(usu_email) = ?";
             this.FbCommandVerifica.Connection = this.FbConnection1;
-            this.FbCommandVerifica.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("EMAIL", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, "usu_email"));
+            this.FbCommandVerifica.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("EMAIL", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, "usu_email"));
             this.FbDataAdapter1.DeleteCommand = this.FbCommand5;
             this.FbDataAdapter1.InsertCommand = this.FbCommand2;
             this.FbDataAdapter1.SelectCommand = this.FbCommand1;
             this.FbDataAdapter1.UpdateCommand = this.FbCommand3;
             this.FbCommand5.CommandText = "DELETE FROM USUARIOS WHERE (USU_COD = @p1)";
             this.FbCommand5.Connection = this.FbConnection1;
-            this.FbCommand5.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "USU_COD", System.Data.DataRowVersion.Original, null));
+            this.FbCommand5.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "USU_COD", System.Data.DataRowVersion.Original, null));
             this.FbCommand2.CommandText = @"INSERT INTO USUARIOS (USU_NOME,USU_CIDADE,USU_ESTADO,USU_TELEFONE,USU_EMAIL,USU_SENHA, usu_publicidade) VALUES (@p2,@p3,@p4,@p5,@p6,@p7,@p8)";
             this.FbCommand2.Connection = this.FbConnection1;
-            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p2", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_NOME", System.Data.DataRowVersion.Current, null));
-            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p3", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_CIDADE", System.Data.DataRowVersion.Current, null));
-            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p4", FirebirdSql.Data.Firebird.FbDbType.VarChar, 35, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_ESTADO", System.Data.DataRowVersion.Current, null));
-            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p5", FirebirdSql.Data.Firebird.FbDbType.VarChar, 25, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_TELEFONE", System.Data.DataRowVersion.Current, null));
-            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p6", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_EMAIL", System.Data.DataRowVersion.Current, null));
-            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p7", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_SENHA", System.Data.DataRowVersion.Current, null));
-            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p8", FirebirdSql.Data.Firebird.FbDbType.Char, 5, "usu_publicidade"));
+            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p2", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_NOME", System.Data.DataRowVersion.Current, null));
+            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p3", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_CIDADE", System.Data.DataRowVersion.Current, null));
+            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p4", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 35, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_ESTADO", System.Data.DataRowVersion.Current, null));
+            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p5", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 25, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_TELEFONE", System.Data.DataRowVersion.Current, null));
+            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p6", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_EMAIL", System.Data.DataRowVersion.Current, null));
+            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p7", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_SENHA", System.Data.DataRowVersion.Current, null));
+            this.FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p8", FirebirdSql.Data.FirebirdClient.FbDbType.Char, 5, "usu_publicidade"));
             this.FbCommand1.CommandText = "select usu_cod,usu_nome,usu_cidade,usu_estado,usu_telefone,usu_email,usu_senha, usu_publicidade from usuarios where usu_cod = @p1";
             this.FbCommand1.Connection = this.FbConnection1;
-            this.FbCommand1.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "usu_cod", System.Data.DataRowVersion.Current, null));
+            this.FbCommand1.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "usu_cod", System.Data.DataRowVersion.Current, null));
             this.FbCommand3.CommandText = "UPDATE USUARIOS SET USU_NOME = @p2, USU_CIDADE = @p3, USU_ESTADO = @p4, USU_TELEF" +
                 "ONE = @p5, USU_EMAIL = @p6, USU_SENHA = @p7, usu_publicidade = @p8 WHERE (USU_COD = @p1)";
             this.FbCommand3.Connection = this.FbConnection1;
-            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p1", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "USU_COD", System.Data.DataRowVersion.Current, null));
-            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p2", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_NOME", System.Data.DataRowVersion.Current, null));
-            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p3", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_CIDADE", System.Data.DataRowVersion.Current, null));
-            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p4", FirebirdSql.Data.Firebird.FbDbType.VarChar, 35, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_ESTADO", System.Data.DataRowVersion.Current, null));
-            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p5", FirebirdSql.Data.Firebird.FbDbType.VarChar, 25, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_TELEFONE", System.Data.DataRowVersion.Current, null));
-            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p6", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_EMAIL", System.Data.DataRowVersion.Current, null));
-            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p7", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_SENHA", System.Data.DataRowVersion.Current, null));
-            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@p8", FirebirdSql.Data.Firebird.FbDbType.Char, 5, "usu_publicidade"));
+            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p1", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "USU_COD", System.Data.DataRowVersion.Current, null));
+            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p2", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_NOME", System.Data.DataRowVersion.Current, null));
+            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p3", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_CIDADE", System.Data.DataRowVersion.Current, null));
+            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p4", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 35, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_ESTADO", System.Data.DataRowVersion.Current, null));
+            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p5", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 25, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_TELEFONE", System.Data.DataRowVersion.Current, null));
+            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p6", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_EMAIL", System.Data.DataRowVersion.Current, null));
+            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p7", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, System.Data.ParameterDirection.Input, true, ((System.Byte)(0)), ((System.Byte)(0)), "USU_SENHA", System.Data.DataRowVersion.Current, null));
+            this.FbCommand3.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@p8", FirebirdSql.Data.FirebirdClient.FbDbType.Char, 5, "usu_publicidade"));
             this.FbDataAdapter3.DeleteCommand = this.FbCommand15;
             this.FbDataAdapter3.InsertCommand = this.FbCommand13;
             this.FbDataAdapter3.SelectCommand = this.FbCommand11;
@@ -187,7 +187,7 @@ namespace Usuario
         {
             if (Codigo == null)
             {
-                FirebirdSql.Data.Firebird.FbDataReader DataReader;
+                FirebirdSql.Data.FirebirdClient.FbDataReader DataReader;
 
                 FbConnection1.Open();
 
@@ -227,7 +227,7 @@ namespace Usuario
 
                 if (System.String.Compare(TextMail.Text.ToLower(), ChecaEmail.ToString().ToLower(), false) != 0)
                 {
-                    FirebirdSql.Data.Firebird.FbDataReader DataReader;
+                    FirebirdSql.Data.FirebirdClient.FbDataReader DataReader;
 
                     FbConnection1.Open();
 
@@ -484,7 +484,7 @@ namespace Usuario
 
         public void LerDados()
         {
-            FirebirdSql.Data.Firebird.FbDataReader DataReader;
+            FirebirdSql.Data.FirebirdClient.FbDataReader DataReader;
 
             FbCommand FCommand = FbDataAdapter1.SelectCommand;
 
@@ -607,7 +607,7 @@ namespace Usuario
 
             try
             {
-                FirebirdSql.Data.Firebird.FbDataReader DataReader = FCommand.ExecuteReader();
+                FirebirdSql.Data.FirebirdClient.FbDataReader DataReader = FCommand.ExecuteReader();
 
                 try
                 {

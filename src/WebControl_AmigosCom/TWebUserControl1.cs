@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using WebControl_AmigosCom.Units;
 using Borland.Delphi;
 using Borland.Delphi.Units;

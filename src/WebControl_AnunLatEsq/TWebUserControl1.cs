@@ -13,7 +13,7 @@ using System.Web.UI.HtmlControls;
 using System.Data;
 using System.Data.SqlClient;
 using ControleMessageBox;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using WebControl_AnunLatEsq.Units;
 using System.Data.Common;
 

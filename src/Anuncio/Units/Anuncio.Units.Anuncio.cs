@@ -16,11 +16,11 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using UnCliptografia.Units;
 using Delphi=Borland.Delphi;
 	namespace Anuncio.Units{
-		public sealed class Anuncio
+		public sealed partial class Anuncio
 		{
 			public static string DataAnun;
 			public static string AFile;

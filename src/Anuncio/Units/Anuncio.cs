@@ -3,7 +3,7 @@ using Borland.Delphi.System;
 using Borland.Delphi.Windows;
 using ControleMessageBox.Units;
 using Default.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Global.Units;
 using Login.Units;
 using NovaSenha.Units;
@@ -15,7 +15,7 @@ namespace Anuncio.Units
     /// Empty sealed class whose type the startup unit names, so its type initializer runs when
     /// velleria forces it.
     /// </summary>
-    public sealed class Anuncio
+    public sealed partial class Anuncio
     {
     }
 }

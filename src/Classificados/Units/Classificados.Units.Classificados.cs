@@ -13,7 +13,7 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using UnCliptografia.Units;
 using Delphi=Borland.Delphi;
 	namespace Classificados.Units{

@@ -2,7 +2,7 @@ using Borland.Delphi;
 using Borland.Delphi.System;
 using Borland.Delphi.Windows;
 using ControleMessageBox.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace Default.Units
 {

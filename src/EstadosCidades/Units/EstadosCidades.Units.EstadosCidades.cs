@@ -13,10 +13,10 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Delphi=Borland.Delphi;
 	namespace EstadosCidades.Units{
-		public sealed class EstadosCidades
+		public sealed partial class EstadosCidades
 		{
 			public static void ClassInit()
 			{

@@ -7,7 +7,7 @@ namespace EstadosCidades.Units
     /// Placeholder type; velleria forces its initializer after TermoPoliticaUso and before
     /// NovaSenha.
     /// </summary>
-    public sealed class EstadosCidades
+    public sealed partial class EstadosCidades
     {
     }
 }

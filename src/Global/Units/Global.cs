@@ -1,7 +1,7 @@
 using Borland.Delphi;
 using Borland.Delphi.System;
 using Borland.Delphi.Windows;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace Global.Units
 {

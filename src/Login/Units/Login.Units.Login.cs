@@ -13,11 +13,11 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using UnCliptografia.Units;
 using Delphi=Borland.Delphi;
 	namespace Login.Units{
-		public sealed class Login
+		public sealed partial class Login
 		{
 			public static void ClassInit()
 			{

@@ -3,7 +3,7 @@ using Borland.Delphi.System;
 using Borland.Delphi.Windows;
 using ControleMessageBox.Units;
 using Default.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Global.Units;
 
 namespace Login.Units
@@ -11,7 +11,7 @@ namespace Login.Units
     /// <summary>
     /// Forced by velleria after UnCliptografia and before Classificados in the startup sequence.
     /// </summary>
-    public sealed class Login
+    public sealed partial class Login
     {
     }
 }

@@ -13,10 +13,10 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Delphi=Borland.Delphi;
 	namespace Tela.Units{
-		public sealed class Tela
+		public sealed partial class Tela
 		{
 			public static void ClassInit()
 			{

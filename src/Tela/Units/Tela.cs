@@ -3,7 +3,7 @@ using Borland.Delphi.Consts;
 using Borland.Delphi.System;
 using Borland.Delphi.Windows;
 using Default.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Global.Units;
 
 namespace Tela.Units
@@ -11,7 +11,7 @@ namespace Tela.Units
     /// <summary>
     /// Main-screen unit, forced last in the startup order.
     /// </summary>
-    public sealed class Tela
+    public sealed partial class Tela
     {
     }
 }

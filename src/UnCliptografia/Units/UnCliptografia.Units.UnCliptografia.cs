@@ -12,7 +12,7 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Delphi=Borland.Delphi;
 	namespace UnCliptografia.Units{
 		public sealed class UnCliptografia

@@ -14,11 +14,11 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using UnCliptografia.Units;
 using Delphi=Borland.Delphi;
 	namespace Usuario.Units{
-		public sealed class Usuario
+		public sealed partial class Usuario
 		{
 			public static MailMessage Mail;
 			public static object cdoBasic;

@@ -3,7 +3,7 @@ using Borland.Delphi.System;
 using Borland.Delphi.Windows;
 using ControleMessageBox.Units;
 using Default.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Global.Units;
 
 namespace Usuario.Units
@@ -11,7 +11,7 @@ namespace Usuario.Units
     /// <summary>
     /// Forced by velleria after Default, so the data-access units are initialized before it.
     /// </summary>
-    public sealed class Usuario
+    public sealed partial class Usuario
     {
         
     }

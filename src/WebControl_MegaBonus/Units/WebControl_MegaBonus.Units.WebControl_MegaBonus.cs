@@ -9,7 +9,7 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Delphi=Borland.Delphi;
 	namespace WebControl_MegaBonus.Units{
 		public sealed class WebControl_MegaBonus

@@ -6,7 +6,7 @@ namespace Borland.Delphi.Units
     /// <summary>
     /// Stand-alone type for the Delphi system unit, the first one velleria forces.
     /// </summary>
-    public sealed class System
+    public sealed partial class System
     {
     }
 }
