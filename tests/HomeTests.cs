@@ -12,7 +12,8 @@ public class HomeTests
         Assert.Contains("Tela.aspx?action=1&res=", b.Html);
         b.Get("Tela.aspx?action=1&res=1280");
         Assert.EndsWith("/Default.aspx", b.Url.AbsolutePath);
-        Assert.Contains("Visitante(s) On-line", b.Html);
+        Assert.Contains("<b>Visitante</b>, Bem-vindo(a)", b.Html);
+        Assert.Matches("Temos <b>[1-9][0-9]*</b> Visitante\\(s\\) On-line", b.Html);
     }
 
     [Fact]
