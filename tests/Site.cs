@@ -42,7 +42,7 @@ public class Browser
         {
             var multi = new MultipartFormDataContent();
             foreach (var v in values) multi.Add(new StringContent(v.Value), v.Key);
-            foreach (var f in files) multi.Add(new ByteArrayContent(f.Value.data), f.Key, f.Value.name);
+            foreach (var f in files) multi.Add(new ByteArrayContent(f.Value.data) { Headers = { ContentDisposition = new System.Net.Http.Headers.ContentDispositionHeaderValue("form-data") { Name = "\"" + f.Key + "\"", FileName = "\"" + f.Value.name + "\"" } } });
             content = multi;
         }
         return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(Url, action)) { Content = content });
