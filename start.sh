@@ -50,6 +50,7 @@ error_log $RUN/nginx-error.log;
 events {}
 http {
   access_log off;
+  charset utf-8;
   client_body_temp_path $RUN/body; fastcgi_temp_path $RUN/fastcgi; proxy_temp_path $RUN/proxy;
   uwsgi_temp_path $RUN/uwsgi; scgi_temp_path $RUN/scgi;
   client_max_body_size 10m;

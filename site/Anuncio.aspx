@@ -2,7 +2,7 @@
 <%@ Register TagPrefix="cc1" Namespace="ControleMessageBox" Assembly="velleria" %>
 <%@ Register TagPrefix="FTB" Namespace="FreeTextBoxControls" Assembly="velleria" %>
 <html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title id="PageTitulo" runat="server"></title></head>
+<head><title id="PageTitulo" runat="server"></title></head>
 <body>
 <form id="Form1" method="post" enctype="multipart/form-data" runat="server">
 <asp:Button id="ButAlterarDados" runat="server" Text="Alterar dados" CausesValidation="False"></asp:Button>
