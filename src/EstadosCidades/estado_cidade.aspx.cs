@@ -95,6 +95,8 @@ namespace EstadosCidades {
             PageTitulo.InnerText = "Velleria.example - Onde você anuncia e encontra tudo";
 
             if (!IsPostBack) {
+                Session["Text1"] = Request.QueryString["Text1"];
+                Session["Text2"] = Request.QueryString["Text2"];
                 DropDownList1.DataSource = GetEstados();
                 DropDownList1.DataTextField = "unome";
                 DropDownList1.DataValueField = "ucodigo";

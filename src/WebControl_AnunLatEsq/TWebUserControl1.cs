@@ -56,7 +56,7 @@ namespace WebControl_AnunLatEsq
 
             this.FbCommand1.CommandText = "select unome, (select count(anun_cod) from anuncios, usuarios where anun_data >= CURRENT_DATE and anun_confirmacao = \'1\' and usuarios.usu_estado = cep_uf.unome and anuncios.usu_cod = usuarios.usu_cod) from cep_uf order by 1";
             this.FbCommand1.Connection = this.FbConnection1;
-            this.FbConnection1.ConnectionString = "User=SYSDBA;Password=YOUR_DB_PASSWORD;Database=c:\\www\\lorlador\\dados\\rwd\\VELLERIA.FDB;DataSource=db.example;Port=3050;Dialect=3;Charset=NONE;Role=;Connection lifetime=0;Connection timeout=15;Pooling=True;Packet Size=8192;Server Type=0";
+            this.FbConnection1.ConnectionString = (string)new System.Configuration.AppSettingsReader().GetValue("FbConnection1.ConnectionString", typeof(string));
             this.DataSetEst.DataSetName = "NewDataSet";
             this.DataSetEst.Locale = new System.Globalization.CultureInfo("pt-BR");
             this.DataSetVisualiza.DataSetName = "NewDataSet";

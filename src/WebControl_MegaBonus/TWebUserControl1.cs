@@ -13,8 +13,11 @@ namespace WebControl_MegaBonus
 	/// </summary>
 	public class TWebUserControl1 : UserControl
 	{
+		protected global::System.Web.UI.WebControls.ImageButton ImageButton1;
+
 		private void  InitializeComponent()
 		{
+			this.ImageButton1.Click += new global::System.Web.UI.ImageClickEventHandler(this.ImageButton1_Click);
 			this.Load += new global::System.EventHandler(this.Page_Load);
 		}
 		
