@@ -3,6 +3,9 @@ using Xunit;
 
 public class HomeTests
 {
+    /// <summary>The page from the main grid on, past the side control that lists CEARA's ads.</summary>
+    static string Results(string html) => html.Substring(html.IndexOf("id=\"DataGrid1\""));
+
     [Fact]
     public void FirstVisitGoesToTelaAndTheWidthLeadsHome()
     {
@@ -22,8 +25,8 @@ public class HomeTests
         int atual = Db.NewAd(usuario, Db.Unique("Atual "), 3);
         int vencido = Db.NewAd(usuario, Db.Unique("Vencido "), -2);
         var html = Browser.WithWidth().Get("Default.aspx");
-        Assert.Contains("Classificados.aspx?anun_cod=" + atual + "\"", html);
-        Assert.DoesNotContain("Classificados.aspx?anun_cod=" + vencido + "\"", html);
+        Assert.Contains("Classificados.aspx?anun_cod=" + atual + "\"", Results(html));
+        Assert.DoesNotContain("Classificados.aspx?anun_cod=" + vencido + "\"", Results(html));
     }
 
     [Fact]
@@ -36,8 +39,8 @@ public class HomeTests
         var b = Browser.WithWidth();
         b.Get("Default.aspx");
         b.Post(new Dictionary<string, string> { ["TextPesquisa"] = palavra.ToLower() }, "ImageButton1");
-        Assert.Contains("anun_cod=" + achado + "\"", b.Html);
-        Assert.DoesNotContain("anun_cod=" + outro + "\"", b.Html);
+        Assert.Contains("anun_cod=" + achado + "\"", Results(b.Html));
+        Assert.DoesNotContain("anun_cod=" + outro + "\"", Results(b.Html));
     }
 
     [Fact]
@@ -53,18 +56,18 @@ public class HomeTests
 
         b.Get("Default.aspx");
         b.Post(new Dictionary<string, string> { ["DropDownList"] = "Empregos" }, "ImageButton1");
-        Assert.Contains("anun_cod=" + emFortaleza + "\"", b.Html);
-        Assert.Contains("anun_cod=" + emSaoPaulo + "\"", b.Html);
-        Assert.DoesNotContain("anun_cod=" + emJuazeiro + "\"", b.Html);
+        Assert.Contains("anun_cod=" + emFortaleza + "\"", Results(b.Html));
+        Assert.Contains("anun_cod=" + emSaoPaulo + "\"", Results(b.Html));
+        Assert.DoesNotContain("anun_cod=" + emJuazeiro + "\"", Results(b.Html));
 
         b.PostBack("DropList_Estados", new Dictionary<string, string> { ["DropList_Estados"] = "6" });
         Assert.Contains("<option value=\"JUAZEIRO DO NORTE\">", b.Html);
-        Assert.Contains("anun_cod=" + emJuazeiro + "\"", b.Html);
-        Assert.DoesNotContain("anun_cod=" + emSaoPaulo + "\"", b.Html);
+        Assert.Contains("anun_cod=" + emJuazeiro + "\"", Results(b.Html));
+        Assert.DoesNotContain("anun_cod=" + emSaoPaulo + "\"", Results(b.Html));
 
         b.Post(new Dictionary<string, string> { ["DropList_Estados"] = "6", ["DropList_Cidades"] = "FORTALEZA" }, "ImageButton4");
-        Assert.Contains("anun_cod=" + emFortaleza + "\"", b.Html);
-        Assert.DoesNotContain("anun_cod=" + emJuazeiro + "\"", b.Html);
+        Assert.Contains("anun_cod=" + emFortaleza + "\"", Results(b.Html));
+        Assert.DoesNotContain("anun_cod=" + emJuazeiro + "\"", Results(b.Html));
     }
 
     [Fact]
