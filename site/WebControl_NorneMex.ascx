@@ -1,2 +1,3 @@
 <%@ Control Language="c#" AutoEventWireup="false" Inherits="WebControl_NorneMex.TWebUserControl1" %>
+<%-- Plain stand-in markup for the partner's ad banner. --%>
 <img src="imagens/botao.gif" alt="NorneMex">
