@@ -120,6 +120,34 @@ public class AdsTests
     }
 
     [Fact]
+    public void EditingSelectsTheAdsSectionAndKeepsItsOwnDateWhileAnotherUserEdits()
+    {
+        var a = LoggedIn(out int usuarioA);
+        var b = LoggedIn(out int usuarioB);
+        int anuncioA = Db.NewAd(usuarioA, Db.Unique("DATA A "), 3, "Imóveis");
+        int anuncioB = Db.NewAd(usuarioB, Db.Unique("DATA B "), 20, "Diversos");
+        a.Get("Anuncio.aspx?anun_cod=" + anuncioA);
+        Assert.Contains("<option value=\"Automóveis\">", a.Html);
+        Assert.Contains("<option selected=\"selected\" value=\"Imóveis\">", a.Html);
+        b.Get("Anuncio.aspx?anun_cod=" + anuncioB);
+        a.PostBack("DropDownList", new Dictionary<string, string> { ["DropDownList"] = "Empregos" });
+        Submit(a, "ButSalvar", Db.Unique("Data A "), NoFile);
+        Assert.Equal(DateTime.Today.AddDays(3), Convert.ToDateTime(Db.Scalar("select anun_data from anuncios where anun_cod = @a0", anuncioA)));
+    }
+
+    [Fact]
+    public void ADeletedAdIsNotPublishedInTheRss()
+    {
+        var b = LoggedIn(out int usuario);
+        string titulo = Db.Unique("Sumido ");
+        int anuncio = Db.NewAd(usuario, titulo.ToUpper(), 5);
+        b.Get("Anuncio.aspx?anun_cod=" + anuncio);
+        Submit(b, "ButExcluir", titulo, NoFile);
+        Assert.Equal(0, Convert.ToInt32(Db.Scalar("select count(1) from anuncios where anun_cod = @a0", anuncio)));
+        Assert.DoesNotContain(titulo.ToUpper(), new Browser().Get("rss/anuncios.xml"));
+    }
+
+    [Fact]
     public void DeletingAnAdRemovesItAndItsImage()
     {
         var b = LoggedIn(out int usuario);

@@ -53,6 +53,32 @@ public class ViewingTests
         Assert.Equal(antes + 1, Views(anuncio));
     }
 
+    [Fact]
+    public void TheRestrictedAdShowsItsTextsAsText()
+    {
+        string email = Db.Unique("marca") + "@example.com";
+        int anuncio = Db.NewAd(Db.NewUser(email), "Massagem <b>relaxante</b> & spa", 3, "SEXO - Profissionais", "Atendo <i>todo</i> dia");
+        var html = new Browser().Get("ClassificadosSexo.aspx?anun_cod=" + anuncio);
+        Assert.Contains("Massagem &lt;b&gt;relaxante&lt;/b&gt; &amp; spa", html);
+        Assert.Contains("Atendo &lt;i&gt;todo&lt;/i&gt; dia", html);
+    }
+
+    [Fact]
+    public void VisitsToDifferentAdsAtTheSameTimeCountEachAdsOwn()
+    {
+        int usuario = Db.NewUser(Db.Unique("juntos") + "@example.com");
+        var anuncios = new[] { Db.NewAd(usuario, Db.Unique("Juntos "), 3), Db.NewAd(usuario, Db.Unique("Juntos "), 3),
+            Db.NewAd(usuario, Db.Unique("Juntos "), 3, "SEXO - Profissionais"), Db.NewAd(usuario, Db.Unique("Juntos "), 3, "SEXO - Profissionais") };
+        System.Threading.Tasks.Parallel.For(0, anuncios.Length, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = anuncios.Length }, i =>
+        {
+            var b = new Browser();
+            for (int n = 0; n < 15; n++)
+                b.Get((i < 2 ? "Classificados.aspx?anun_cod=" : "ClassificadosSexo.aspx?anun_cod=") + anuncios[i]);
+        });
+        foreach (int anuncio in anuncios)
+            Assert.Equal(15, Views(anuncio));
+    }
+
     /// <summary>Each page with its buttons, opened as a visitor reaches it.</summary>
     static Dictionary<string, string> Pages()
     {

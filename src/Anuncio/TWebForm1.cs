@@ -374,14 +374,14 @@ namespace Anuncio
                                 Response.Redirect("Login.aspx");
                                 return;
                             }
-                        DropDownList.SelectedItem.Text = LRegs["anun_secao"].ToString();
+                        DropDownList.SelectedIndex = DropDownList.Items.IndexOf(DropDownList.Items.FindByText(LRegs["anun_secao"].ToString()));
                         TextTitulo.Text = LRegs["anun_titulo"].ToString();
                         global::Anuncio.Units.Anuncio.DataVencimento = ((TDateTime)(System.Convert.ToDateTime(LRegs["anun_data"])));
                         global::Anuncio.Units.Anuncio.DataAtual = ((TDateTime)(System.Convert.ToDateTime(System.DateTime.Now.ToShortDateString())));
-                        DropDownListDias.SelectedItem.Text = System.Convert.ToDouble((global::Anuncio.Units.Anuncio.DataVencimento - global::Anuncio.Units.Anuncio.DataAtual)).ToString();
+                        DropDownListDias.SelectedIndex = DropDownListDias.Items.IndexOf(DropDownListDias.Items.FindByText(System.Convert.ToDouble((global::Anuncio.Units.Anuncio.DataVencimento - global::Anuncio.Units.Anuncio.DataAtual)).ToString()));
                         FreeTextBoxDesc.Text = LRegs["anun_descricao"].ToString();
                         ImageAnuncio.ImageUrl = LRegs["anun_imagem"].ToString();
-                        global::Anuncio.Units.Anuncio.DataAnun = LRegs["anun_data"].ToString();
+                        ViewState["DataAnun"] = LRegs["anun_data"].ToString();
                         Session["TituloAnuncio"] = LRegs["anun_titulo"].ToString();
                     }
             }
@@ -434,7 +434,7 @@ namespace Anuncio
                                 Com.Parameters["@p7"].Value = string.Format("{0:dd/MM/yyyy}", System.DateTime.Now.AddDays(System.Convert.ToInt32(DropDownListDias.SelectedItem.Text)));
                                 if (object.ReferenceEquals(Com, FbDataAdapter1.UpdateCommand))
                                     {
-                                        Com.Parameters["@p7"].Value = string.Format("{0:dd/MM/yyyy}", global::Anuncio.Units.Anuncio.DataAnun);
+                                        Com.Parameters["@p7"].Value = string.Format("{0:dd/MM/yyyy}", ViewState["DataAnun"]);
                                         if (CheckBox1.Checked == sifunciarow)
                                             {
                                                 Com.Parameters["@p7"].Value = string.Format("{0:dd/MM/yyyy}", System.DateTime.Now.AddDays(System.Convert.ToInt32(DropDownListDias.SelectedItem.Text)));
@@ -494,6 +494,12 @@ namespace Anuncio
         catch (Exception)
             {
                 MessageBox1.ShowMessage("Erro ao executar a operação de gravação dos dados!");
+                return;
+            }
+        if (object.ReferenceEquals(Com, FbDataAdapter1.DeleteCommand))
+            {
+                Response.Redirect("Anuncio.aspx");
+                return;
             }
         global::Anuncio.Units.Anuncio.DirArq = Server.MapPath("/") + "rss/anuncios.xml";
         if (System.IO.File.Exists(global::Anuncio.Units.Anuncio.DirArq))

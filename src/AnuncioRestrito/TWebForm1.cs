@@ -60,11 +60,11 @@ namespace AnuncioRestrito
 		
 		/// <summary>
 		/// Forwards the same anun_cod it received. If the parameter was absent, Anuncio is null and
-		/// ToString throws.
+		/// an empty code is forwarded.
 		/// </summary>
 		private void  Button5_Click(object sender, EventArgs e)
 		{
-			this.Response.Redirect(@"ClassificadosSexo.aspx?anun_cod=" + this.Anuncio.ToString());
+			this.Response.Redirect(@"ClassificadosSexo.aspx?anun_cod=" + Convert.ToString(this.Anuncio));
 		}
 		
 		private void  Button1_Click(object sender, EventArgs e)

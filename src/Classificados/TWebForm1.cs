@@ -180,7 +180,7 @@ namespace Classificados {
 
 					Classificados.Units.Classificados.cdoBasic = 1;
 					Classificados.Units.Classificados.username = "smtp";
-					Classificados.Units.Classificados.senhaserver = "<smtp-password>";
+					Classificados.Units.Classificados.senhaserver = ((string)(new System.Configuration.AppSettingsReader().GetValue("Classificados.senhaserver", typeof(string))));
 					Classificados.Units.Classificados.servidor = "smtp.velleria.example";
 					Classificados.Units.Classificados.Mail = new System.Web.Mail.MailMessage();
 					try
@@ -268,7 +268,7 @@ namespace Classificados {
 							"<span style=\"font-size: 9pt\">Data de Finalização:</span></td> " +
 							"<td width=\"380\"> " +
 							"<p style=\"margin-top: 0; margin-bottom: 0\"> " +
-							"<span style=\"font-size: 9pt; font-weight: 700\">" + String.Format("{0:dd/MM/yyyy}", e.Item.Cells[2].Text) + "</span></td> " +
+							"<span style=\"font-size: 9pt; font-weight: 700\">" + String.Format("{0:dd/MM/yyyy}", System.Convert.ToDateTime(e.Item.Cells[2].Text)) + "</span></td> " +
 							"</tr> " +
 							"<tr> " +
 							"<td width=\"117\"> " +
@@ -499,6 +499,10 @@ namespace Classificados {
 			}
 			finally
 			{
+				if(Classificados.Units.Classificados.dr != null)
+				{
+					Classificados.Units.Classificados.dr.Close();
+				}
 				FbConnection1.Close();
 			}
 		}

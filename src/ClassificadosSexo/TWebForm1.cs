@@ -101,7 +101,7 @@ namespace ClassificadosSexo
 
         private void LinkButton1_Click(object sender, EventArgs e)
         {
-            base.Response.Redirect("mailto:" + this.LinkButton1.Text.ToString() + "?subject=" + this.Label1.Text.ToString());
+            base.Response.Redirect("mailto:" + base.Server.HtmlDecode(this.LinkButton1.Text.ToString()) + "?subject=" + base.Server.HtmlDecode(this.Label1.Text.ToString()));
         }
 
         internal void SelecionaAnuncio()
@@ -115,14 +115,14 @@ namespace ClassificadosSexo
                     ClassificadosSexo.Units.ClassificadosSexo.dr = this.FbCommand1.ExecuteReader();
                     if (ClassificadosSexo.Units.ClassificadosSexo.dr.Read())
                     {
-                        this.Label1.Text = ClassificadosSexo.Units.ClassificadosSexo.dr["anun_titulo"].ToString();
-                        this.Label2.Text = ClassificadosSexo.Units.ClassificadosSexo.dr["anun_secao"].ToString();
-                        this.Label3.Text = ClassificadosSexo.Units.ClassificadosSexo.dr["usu_nome"].ToString();
-                        this.Label4.Text = ClassificadosSexo.Units.ClassificadosSexo.dr["usu_cidade"].ToString();
-                        this.Label5.Text = ClassificadosSexo.Units.ClassificadosSexo.dr["usu_estado"].ToString();
-                        this.Label8.Text = ClassificadosSexo.Units.ClassificadosSexo.dr["usu_nome"].ToString();
-                        this.Label9.Text = ClassificadosSexo.Units.ClassificadosSexo.dr["usu_telefone"].ToString();
-                        this.LinkButton1.Text = ClassificadosSexo.Units.ClassificadosSexo.dr["usu_email"].ToString();
+                        this.Label1.Text = base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_titulo"].ToString());
+                        this.Label2.Text = base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_secao"].ToString());
+                        this.Label3.Text = base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["usu_nome"].ToString());
+                        this.Label4.Text = base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["usu_cidade"].ToString());
+                        this.Label5.Text = base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["usu_estado"].ToString());
+                        this.Label8.Text = base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["usu_nome"].ToString());
+                        this.Label9.Text = base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["usu_telefone"].ToString());
+                        this.LinkButton1.Text = base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["usu_email"].ToString());
                         if (Borland.Delphi.Units.System.qe(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_visualizacao"].ToString(), null) != 0)
                         {
                             ClassificadosSexo.Units.ClassificadosSexo.AnunVisualizado = Convert.ToInt32(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_visualizacao"]);
@@ -138,7 +138,7 @@ namespace ClassificadosSexo
                         {
                             this.Label6.Text = Convert.ToDouble(ClassificadosSexo.Units.ClassificadosSexo.DataVencimento - ClassificadosSexo.Units.ClassificadosSexo.DataAtual).ToString() + " Dia(s)";
                         }
-                        this.Label7.Text = "<div style=\"overflow-x: hidden; width:439\">" + ClassificadosSexo.Units.ClassificadosSexo.dr["anun_descricao"].ToString() + "</div>";
+                        this.Label7.Text = "<div style=\"overflow-x: hidden; width:439\">" + base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_descricao"].ToString()) + "</div>";
                         this.Image1.ImageUrl = ClassificadosSexo.Units.ClassificadosSexo.dr["anun_imagem"].ToString();
                         if (Borland.Delphi.Units.System.qe(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_imagem"].ToString(), null) == 0)
                         {
@@ -148,6 +148,10 @@ namespace ClassificadosSexo
                 }
                 finally
                 {
+                    if (ClassificadosSexo.Units.ClassificadosSexo.dr != null)
+                    {
+                        ClassificadosSexo.Units.ClassificadosSexo.dr.Close();
+                    }
                     this.FbConnection1.Close();
                 }
             }

@@ -23,24 +23,42 @@ using Delphi=Borland.Delphi;
 		public sealed partial class Anuncio
 		{
 			public static string DataAnun;
+			[ThreadStatic]
 			public static string AFile;
+			[ThreadStatic]
 			public static string Extensao;
+			[ThreadStatic]
 			public static string Arq;
 			public static string Arquivo;
+			[ThreadStatic]
 			public static double Tamanho;
+			[ThreadStatic]
 			public static double Permitido;
+			[ThreadStatic]
 			public static TDateTime DataVencimento;
+			[ThreadStatic]
 			public static TDateTime DataAtual;
+			[ThreadStatic]
 			public static StringBuilder script;
+			[ThreadStatic]
 			public static string DirArq;
+			[ThreadStatic]
 			public static StreamReader ArquivoSR;
+			[ThreadStatic]
 			public static StreamWriter ArquivoSW;
+			[ThreadStatic]
 			public static string ds;
+			[ThreadStatic]
 			public static string dm;
+			[ThreadStatic]
 			public static string m;
+			[ThreadStatic]
 			public static string a;
+			[ThreadStatic]
 			public static string h;
+			[ThreadStatic]
 			public static string FormatoRSS;
+			[ThreadStatic]
 			public static DateTime DataHora;
 
 			public static void ClassInit()

@@ -19,16 +19,22 @@ using Delphi=Borland.Delphi;
 	namespace Classificados.Units{
 		public sealed class Classificados
 		{
+			[System.ThreadStatic]
 			public static FbDataReader dr;
+			[System.ThreadStatic]
 			public static TDateTime DataVencimento;
+			[System.ThreadStatic]
 			public static TDateTime DataAtual;
+			[System.ThreadStatic]
 			public static MailMessage Mail;
 			public static object cdoBasic;
 			public static string username;
 			public static string senhaserver;
 			public static string servidor;
 			public static string ArqImagem;
+			[System.ThreadStatic]
 			public static string CodigoAnun;
+			[System.ThreadStatic]
 			public static int AnunVisualizado;
 
 			public static void ClassInit()

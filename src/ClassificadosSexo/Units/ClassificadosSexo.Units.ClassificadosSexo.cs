@@ -18,9 +18,13 @@ using Delphi=Borland.Delphi;
 	namespace ClassificadosSexo.Units{
 		public sealed class ClassificadosSexo
 		{
+			[System.ThreadStatic]
 			public static FbDataReader dr;
+			[System.ThreadStatic]
 			public static TDateTime DataVencimento;
+			[System.ThreadStatic]
 			public static TDateTime DataAtual;
+			[System.ThreadStatic]
 			public static int AnunVisualizado;
 
 			public static void ClassInit()
