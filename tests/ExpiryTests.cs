@@ -11,7 +11,7 @@ using Xunit;
 public class ExpiryTests
 {
     /// <summary>A copy of the test site on the port after the test site's plus n, its local hour at the given one.</summary>
-    sealed class SiteAt : IDisposable
+    internal sealed class SiteAt : IDisposable
     {
         public readonly string Dir, Url;
         readonly Dictionary<string, string> env;

@@ -113,4 +113,15 @@ public class ExtrasTests
         b.Post(new Dictionary<string, string>(), "Button2");
         Assert.EndsWith("/Default.aspx", b.Url.AbsolutePath);
     }
+
+    [Fact]
+    public void PickerListsTheCitiesOfAStateChosenAfterTheSiteRestarted()
+    {
+        var b = new Browser();
+        using (var site = new ExpiryTests.SiteAt(System.DateTime.UtcNow.Hour, 4))
+            b.Get(site.Url + "estado_cidade.aspx?Text1=TextEstado&Text2=TextCidade");
+        using (new ExpiryTests.SiteAt(System.DateTime.UtcNow.Hour, 4))
+            b.PostBack("DropDownList1", new Dictionary<string, string> { ["DropDownList1"] = "6" });
+        Assert.Contains("<option value=\"JUAZEIRO DO NORTE\">", b.Html);
+    }
 }

@@ -72,6 +72,23 @@ public class HomeTests
     }
 
     [Fact]
+    public void ASearchsSecondPageHoldsOnlyItsOwnAds()
+    {
+        int usuario = Db.NewUser(Db.Unique("pagina") + "@example.com");
+        string palavra = Db.Unique("Pagina");
+        var achados = new List<int>();
+        for (int i = 0; i < 21; i++) achados.Add(Db.NewAd(usuario, "Mesa " + palavra, 3));
+        Db.NewAd(usuario, Db.Unique("Outro "), 3);
+        var b = Browser.WithWidth();
+        b.Get("Default.aspx");
+        b.Post(new Dictionary<string, string> { ["TextPesquisa"] = palavra }, "ImageButton1");
+        b.PostBack(System.Text.RegularExpressions.Regex.Match(Results(b.Html), "__doPostBack\\(&#39;(DataGrid1\\$[^&]+)&#39;,&#39;&#39;\\)\">&gt;<").Groups[1].Value);
+        string grade = Results(b.Html).Substring(0, Results(b.Html).IndexOf("</table>"));
+        Assert.Contains("anun_cod=" + achados[0] + "\"", grade);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(grade, "anun_cod="));
+    }
+
+    [Fact]
     public void ListsLeftOnSelecioneAskForAChoice()
     {
         var b = Browser.WithWidth();

@@ -161,6 +161,7 @@ namespace Default
 			this.LinkButton1.Click += new System.EventHandler(this.LinkButton1_Click);
 			this.DataGrid1.PageIndexChanged += new System.Web.UI.WebControls.DataGridPageChangedEventHandler(this.DataGrid1_PageIndexChanged);
 			this.DataGrid1.ItemDataBound += new System.Web.UI.WebControls.DataGridItemEventHandler(this.DataGrid1_ItemDataBound);
+			this.DataGrid1.DataBinding += new System.EventHandler(this.DataGrid1_DataBinding);
 			this.ImageButton2.Click += new System.Web.UI.ImageClickEventHandler(this.ImageButton2_Click);
 			// FbDA_Padrao
 			this.FbDA_Padrao.DeleteCommand = this.FbCommand4;
@@ -182,7 +183,7 @@ namespace Default
 			this.FbDA_Secao.SelectCommand = this.FbCommand5;
 			this.FbDA_Secao.UpdateCommand = this.FbCommand7;
 			// FbCommand5
-			this.FbCommand5.CommandText = @"select anun_cod, anun_imagem, anun_titulo, anun_secao, usu_estado, usu_cidade from anuncios, usuarios where anun_data >= CURRENT_DATE and anun_secao like @anun_secao and usu_estado like @usu_estado and usu_cidade like @usu_cidade and upper(anun_titulo) like @anun_titulo and anuncios.usu_cod = usuarios.usu_cod or anun_data >= CURRENT_DATE and anun_secao like @anun_secao and usu_estado like @usu_estado and usu_cidade like @usu_cidade and anun_descricao like @anun_descricao and anuncios.usu_cod = usuarios.usu_cod order by 1 desc";
+			this.FbCommand5.CommandText = @"select anun_cod, anun_imagem, anun_titulo, anun_secao, usu_estado, usu_cidade from anuncios, usuarios where anun_data >= CURRENT_DATE and anun_secao like @anun_secao and usu_estado like @usu_estado and usu_cidade like @usu_cidade and upper(anun_titulo) like @anun_titulo and anuncios.usu_cod = usuarios.usu_cod or anun_data >= CURRENT_DATE and anun_secao like @anun_secao and usu_estado like @usu_estado and usu_cidade like @usu_cidade and upper(anun_descricao) like @anun_descricao and anuncios.usu_cod = usuarios.usu_cod order by 1 desc";
 			this.FbCommand5.Connection = this.FbConnection1;
 			this.FbCommand5.Parameters.Add("@anun_secao", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
 			this.FbCommand5.Parameters.Add("@usu_estado", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
@@ -269,10 +270,33 @@ namespace Default
 			
 		}
 
+		private void DataGrid1_DataBinding(object sender, System.EventArgs e)
+		{
+			// A search's parameters are kept in the ViewState, so that paging shows the pages of
+			// the same search.
+			if (DataGrid1.DataSource == DS_Secao)
+			{
+				ViewState["Pesquisa"] = new object[] { FbDA_Secao.SelectCommand.Parameters[0].Value, FbDA_Secao.SelectCommand.Parameters[1].Value, FbDA_Secao.SelectCommand.Parameters[2].Value, FbDA_Secao.SelectCommand.Parameters[3].Value, FbDA_Secao.SelectCommand.Parameters[4].Value };
+			}
+		}
+
 		private void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
 			DataGrid1.CurrentPageIndex = e.NewPageIndex;
-			SelecionaClassificados();
+			if (ViewState["Pesquisa"] == null)
+			{
+				SelecionaClassificados();
+			}
+			else
+			{
+				for (int i = 0; i < 5; i++)
+				{
+					FbDA_Secao.SelectCommand.Parameters[i].Value = ((object[])ViewState["Pesquisa"])[i];
+				}
+				FbDA_Secao.Fill(DS_Secao);
+				DataGrid1.DataSource = DS_Secao;
+				DataGrid1.DataBind();
+			}
 		
 		}
 
@@ -530,11 +554,11 @@ namespace Default
                 {
                     FbDA_Secao.SelectCommand.Parameters[2].Value = '%';
                 }
-                // Parameter 3 is matched against upper(anun_titulo), so the text is upper-cased
-                // here; parameter 4 is matched against the description as typed, so "Casa" finds
-                // "casa" in a title but not in a description.
+                // Parameters 3 and 4 are matched against upper(anun_titulo) and
+                // upper(anun_descricao), so the text is upper-cased here and "Casa" finds "casa"
+                // in a title or a description.
                 FbDA_Secao.SelectCommand.Parameters[3].Value = '%' + TextPesquisa.Text.ToUpper() + '%';
-                FbDA_Secao.SelectCommand.Parameters[4].Value = '%' + TextPesquisa.Text + '%';
+                FbDA_Secao.SelectCommand.Parameters[4].Value = '%' + TextPesquisa.Text.ToUpper() + '%';
                 FbDA_Secao.Fill(DS_Secao);
                 DataGrid1.DataSource = DS_Secao;
                 DataGrid1.DataBind();
@@ -587,11 +611,11 @@ namespace Default
 		}
         public DataSet GetEstados()
         {
-            DataSet result = null;
+            DataSet result = (DataSet)Cache["Estados"];
             // One DataSet holding both the state table and the full city table is cached for the
             // whole application; every request reuses it until it is evicted, so changes to the
             // state and city data are not seen until then.
-            if (Cache["Estados"] == null)
+            if (result == null)
             {
 
                 result = new DataSet();
@@ -599,17 +623,16 @@ namespace Default
                 FbDA_Cidades.Fill(result,"cep_cidade");
                 Cache["Estados"] = result;
             }
-            // Re-reading the cache after storing covers both the hit and the miss path with one
-            // return.
-            result = (DataSet)Cache["Estados"];
+            // The cache is read once, so an entry evicted right after the check or the insert
+            // cannot turn the result into null.
             return result;
         }
         public DataView GetCidades(object ucodigo)
         {
             DataView result = new DataView();
-            // Reads the cache without filling it, so GetEstados must run first; if the "Estados"
-            // entry has been evicted since, this dereferences null.
-            result.Table = ((DataSet)Cache["Estados"]).Tables["cep_cidade"];
+            // Goes through GetEstados, which fills the cache again if the "Estados" entry has been
+            // evicted since the page was loaded.
+            result.Table = GetEstados().Tables["cep_cidade"];
             // The state code is pasted unquoted into the filter, so it must be numeric; the
             // "Selecione..." text or an empty value makes the filter expression fail to parse.
             result.RowFilter = "cuf_codigo = " + ucodigo.ToString();

@@ -110,22 +110,22 @@ namespace EstadosCidades {
         }
 
         public System.Data.DataSet GetEstados() {
-            System.Data.DataSet result;
+            System.Data.DataSet result = (System.Data.DataSet)Cache["Estados"];
 
-            if (Cache["Estados"] == null) {
+            if (result == null) {
                 result = new System.Data.DataSet();
                 FbDataAdapter2.Fill(result, "cep_uf");
                 FbDataAdapter3.Fill(result, "cep_cidade");
                 Cache["Estados"] = result;
             }
 
-            return (System.Data.DataSet)Cache["Estados"];
+            return result;
         }
 
         public System.Data.DataView GetCidades(object ucodigo) {
             System.Data.DataView result = new System.Data.DataView();
 
-            result.Table = ((System.Data.DataSet)Cache["Estados"]).Tables["cep_cidade"];
+            result.Table = GetEstados().Tables["cep_cidade"];
             result.RowFilter = "cuf_codigo = " + ucodigo.ToString();
             return result;
         }

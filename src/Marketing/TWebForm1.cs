@@ -58,16 +58,14 @@ namespace Marketing
 			this.Button2.Click += new global::System.EventHandler(this.Button2_Click);
 			this.FbComVerAnun.CommandText = @"select anun_cod, anun_titulo, anun_data, usu_nome, usu_email from anuncios, usuarios where anun_data <= CURRENT_DATE and anun_confirmacao = '1' and anuncios.usu_cod = usuarios.usu_cod order by 1";
 			this.FbComVerAnun.Connection = this.FbConnection1;
-			this.FbConnection1.ConnectionString = "User=SYSDBA;Password=<password>;Database=c:\\www\\hospedagem\\dados\\rwd\\VELLERIA.FDB;Data" +
-				"Source=dbserver.example;Port=3050;Dialect=3;Charset=NONE;Role=;Connection" +
-				" lifetime=0;Connection timeout=15;Pooling=True;Packet Size=8192;Server Type=0";
+			this.FbConnection1.ConnectionString = (string)new System.Configuration.AppSettingsReader().GetValue("FbConnection1.ConnectionString", typeof(string));
 			this.DataSet1.DataSetName = "NewDataSet";
 			this.DataSet1.Locale = new System.Globalization.CultureInfo("pt-BR");
 			this.FbDataAdapterVerifica.DeleteCommand = this.FbCommand5;
 			this.FbDataAdapterVerifica.InsertCommand = this.FbCommand2;
 			this.FbDataAdapterVerifica.SelectCommand = this.FbCommand1;
 			this.FbDataAdapterVerifica.UpdateCommand = this.FbCommand3;
-			this.FbCommand5.CommandText = "DELETE FROM ANUNCIOS WHERE (anun_data < CURRENT_DATE and anun_confirmaco = \'2\' ";
+			this.FbCommand5.CommandText = "DELETE FROM ANUNCIOS WHERE (anun_data < CURRENT_DATE and anun_confirmacao = \'2\') ";
 			this.FbCommand5.Connection = this.FbConnection1;
 			this.FbCommand5.Parameters.Add(new global::FirebirdSql.Data.FirebirdClient.FbParameter("@p1", global::FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, global::System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "anun_cod", global::System.Data.DataRowVersion.Current, null));
 			this.FbCommand2.Connection = this.FbConnection1;

@@ -63,6 +63,7 @@ using Delphi=Borland.Delphi;
 										}
 									}
 								}
+								reg.Close();
 							}
 						}finally{
 							CodeAccessPermission.RevertAssert();
