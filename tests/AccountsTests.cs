@@ -58,6 +58,17 @@ public class AccountsTests
     }
 
     [Fact]
+    public void RegisterMailsTheNameAsTyped()
+    {
+        string email = Db.Unique("nome") + "@example.com";
+        var b = new Browser();
+        b.Get("Usuario.aspx?novo=0");
+        b.PostBack("DropDownList1", new Dictionary<string, string> { ["DropDownList1"] = "6" });
+        b.Post(Dados(email, nome: "Ana & Bia"), "ButSalvar");
+        Assert.Contains("<STRONG>ANA &amp; BIA</STRONG>", Assunto(email, "Cadastro Efetuado"));
+    }
+
+    [Fact]
     public void RegisterRefusesAnEmailAlreadyRegisteredInAnyCase()
     {
         string email = Db.Unique("dup") + "@example.com";
@@ -118,6 +129,23 @@ public class AccountsTests
     }
 
     [Fact]
+    public void EditThatTheDatabaseRefusesSaysSoAndMailsNothing()
+    {
+        string email = Db.Unique("preso") + "@example.com";
+        var b = Editando(email, out int usuario);
+        using var conexao = new FirebirdSql.Data.FirebirdClient.FbConnection(Db.ConnectionString);
+        conexao.Open();
+        using var outraEdicao = conexao.BeginTransaction();
+        using var comando = new FirebirdSql.Data.FirebirdClient.FbCommand("update usuarios set usu_nome = 'OUTRO' where usu_cod = @a0", conexao, outraEdicao);
+        comando.Parameters.AddWithValue("@a0", usuario);
+        comando.ExecuteNonQuery();
+
+        b.Post(Dados(email, "0"), "ButSalvar");
+        Assert.Contains("alert(\"Erro ao executar a operação de gravação dos dados!\")", b.Html);
+        Assert.Empty(Mail.To(email));
+    }
+
+    [Fact]
     public void EditRefusesAnotherUsersEmail()
     {
         string email = Db.Unique("meu") + "@example.com", outro = Db.Unique("outro") + "@example.com";
@@ -160,10 +188,12 @@ public class AccountsTests
         Assert.Contains("alert(\"E-mail não cadastrado ou incorreto!\")", b.Html);
     }
 
-    [Fact]
-    public void NewPasswordIsMailedAndLogsIn()
+    [Theory]
+    [InlineData("esqueci")]
+    [InlineData("EsqueciMaiusculas")]
+    public void NewPasswordIsMailedAndLogsIn(string nome)
     {
-        string email = Db.Unique("esqueci") + "@example.com";
+        string email = Db.Unique(nome) + "@example.com";
         Db.NewUser(email);
         var b = new Browser();
         b.Get("NovaSenha.aspx");

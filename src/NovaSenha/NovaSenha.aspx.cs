@@ -40,7 +40,7 @@ namespace NovaSenha {
 
             FbConnection1.ConnectionString = ((System.Configuration.AppSettingsReader)configurationAppSettings).GetValue("FbConnection1.ConnectionString", typeof(string)) as string;
 
-            FbCommand2.CommandText = "UPDATE usuarios SET usu_senha = ? WHERE (usu_email = ?)";
+            FbCommand2.CommandText = "UPDATE usuarios SET usu_senha = ? WHERE (lower(usu_email) = ?)";
             FbCommand2.Connection = FbConnection1;
             FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("SENHA", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, "usu_senha"));
             FbCommand2.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("MAIL", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, "usu_email"));
@@ -59,7 +59,8 @@ namespace NovaSenha {
                 if (NovaSenha.Units.NovaSenha.dr.Read()) {
                     FbConnection1.Close();
                     GeraSenha();
-                    EnviaEmailSenha();
+                    if (SenhaTemp != null)
+                        EnviaEmailSenha();
                 } else {
                     MessageBox1.ShowMessage("E-mail não cadastrado ou incorreto!");
                 }
@@ -93,6 +94,7 @@ namespace NovaSenha {
                 FbCommand2.Parameters[0].Value = UnCliptografia.Units.UnCliptografia.Criptografia(SenhaTemp.ToString());
                 FbCommand2.ExecuteNonQuery();
             } catch {
+                SenhaTemp = null;
                 MessageBox1.ShowMessage("Erro ao executar a operação de gravação dos dados!");
             } finally {
                 FbConnection1.Close();
@@ -102,7 +104,7 @@ namespace NovaSenha {
         internal void EnviaEmailSenha() {
             NovaSenha.Units.NovaSenha.cdoBasic = (byte)1;
             NovaSenha.Units.NovaSenha.username = "smtp";
-            NovaSenha.Units.NovaSenha.senhaserver = "<SMTP_PASSWORD>";
+            NovaSenha.Units.NovaSenha.senhaserver = new System.Configuration.AppSettingsReader().GetValue("NovaSenha.senhaserver", typeof(string)) as string;
             NovaSenha.Units.NovaSenha.servidor = "smtp.mail.example";
             NovaSenha.Units.NovaSenha.Mail = new MailMessage();
             try {
@@ -111,14 +113,14 @@ namespace NovaSenha {
                 NovaSenha.Units.NovaSenha.Mail.Subject = "Senha Temporária";
                 NovaSenha.Units.NovaSenha.Mail.BodyFormat = MailFormat.Html;
                 NovaSenha.Units.NovaSenha.Mail.Body = "<HTML><BODY bgColor=#ffffff><DIV><IMG alt=\"\" hspace=0 src=\"http://"
-                            + System.Web.HttpContext.Current.Request.Url.Authority
+                            + Request.ServerVariables["LOCAL_ADDR"] + ":" + Request.ServerVariables["SERVER_PORT"]
                             + "/imagens/velleria.gif\" align=baseline border=0></DIV>"
                             + "<DIV>Sr(a).,</DIV>"
                             + "<DIV>&nbsp;</DIV>"
                             + "<DIV>Usuário(a) </DIV>"
                             + "<DIV>&nbsp;</DIV>"
                             + "<DIV>Você solicitou no <A href=\"http://"
-                            + System.Web.HttpContext.Current.Request.Url.Authority
+                            + Request.ServerVariables["LOCAL_ADDR"] + ":" + Request.ServerVariables["SERVER_PORT"]
                             + "\">www.velleria.example</A>, o cadastro de uma nova senha, segue abaixo a senha temporária para acesso.</DIV><DIV>&nbsp;</DIV>"
                             + "<DIV>Solicitação efetuada em <STRONG>"
                             + DateTime.Now.ToShortDateString()
@@ -131,7 +133,7 @@ namespace NovaSenha {
                             + SenhaTemp.ToString()
                             + "<br>"
                             + "<DIV><STRONG>Acesso ao Site: </STRONG> <A href=\"http://"
-                            + System.Web.HttpContext.Current.Request.Url.Authority
+                            + Request.ServerVariables["LOCAL_ADDR"] + ":" + Request.ServerVariables["SERVER_PORT"]
                             + "/Login.aspx\">Efetuar Login</A>"
                             + "</DIV>"
                             + "<DIV>No caso de não ter sido você a pessoa que solicitou esta alteração, desconsidere esta mensagem e solicite outra senha.</DIV>"
@@ -141,7 +143,7 @@ namespace NovaSenha {
                             + "Equipe Velleria"
                             + "<BR> ---------------------------------------- "
                             + "<br> O Classificado mais Popular da Internet<BR><A href=\"http://"
-                            + System.Web.HttpContext.Current.Request.Url.Authority
+                            + Request.ServerVariables["LOCAL_ADDR"] + ":" + Request.ServerVariables["SERVER_PORT"]
                             + "\">www.velleria.example</A></DIV></BODY></HTML>";
                 NovaSenha.Units.NovaSenha.Mail.Fields.Add("http://schemas.microsoft.com/cdo/configuration/smtpauthenticate", NovaSenha.Units.NovaSenha.cdoBasic);
                 NovaSenha.Units.NovaSenha.Mail.Fields.Add("http://schemas.microsoft.com/cdo/configuration/sendusername", NovaSenha.Units.NovaSenha.username);

@@ -271,7 +271,7 @@ namespace Usuario
 
             UsuarioUnit.username = "smtp";
 
-            UsuarioUnit.senhaserver = "SMTP_PASSWORD";
+            UsuarioUnit.senhaserver = ((string)(new System.Configuration.AppSettingsReader().GetValue("Usuario.senhaserver", typeof(string))));
 
             UsuarioUnit.servidor = "smtp.classificados.example";
 
@@ -291,7 +291,7 @@ namespace Usuario
 
                 UsuarioUnit.Mail.BodyFormat = MailFormat.Html;
 
-                UsuarioUnit.Mail.Body ="<HTML><BODY bgColor=#ffffff><div> Ao </div> Classificados.example <br><br> Solicito minha exclusão do conteúdo Velleria, e estou ciente que será preciso um novo cadastro para eu poder novamente participar de forma integral dos benefícios gratuitos do Site Velleria. <br><br><b>" +Nome.ToString()+ "</b><div> Usuário </div></BODY></HTML>";
+                UsuarioUnit.Mail.Body ="<HTML><BODY bgColor=#ffffff><div> Ao </div> Classificados.example <br><br> Solicito minha exclusão do conteúdo Velleria, e estou ciente que será preciso um novo cadastro para eu poder novamente participar de forma integral dos benefícios gratuitos do Site Velleria. <br><br><b>" +HttpUtility.HtmlEncode(Nome.ToString())+ "</b><div> Usuário </div></BODY></HTML>";
 
                 UsuarioUnit.Mail.Fields.Add("http://schemas.microsoft.com/cdo/configuration/smtpauthenticate", UsuarioUnit.cdoBasic);
                 UsuarioUnit.Mail.Fields.Add("http://schemas.microsoft.com/cdo/configuration/sendusername", UsuarioUnit.username);
@@ -307,6 +307,7 @@ namespace Usuario
             catch (Exception)
             {
                 MessageBox1.ShowMessage("Erro no servidor de e-mails. Por favor, verifique o endereço de e-mail informado ou tente executar esta operação após alguns minutos.");
+                return;
             }
             MessageBox1.ShowMessage("Solicitação enviada com sucesso!");
         }
@@ -398,7 +399,7 @@ namespace Usuario
 
             UsuarioUnit.username = "smtp";
 
-            UsuarioUnit.senhaserver = "SMTP_PASSWORD";
+            UsuarioUnit.senhaserver = ((string)(new System.Configuration.AppSettingsReader().GetValue("Usuario.senhaserver", typeof(string))));
 
             UsuarioUnit.servidor = "smtp.classificados.example";
 
@@ -423,7 +424,7 @@ namespace Usuario
 
                                         "<DIV>&nbsp;</DIV>" +
 
-                                        "<DIV>Sr(a)., <STRONG>"+Nome.ToString() +"</STRONG></DIV>" +
+                                        "<DIV>Sr(a)., <STRONG>"+HttpUtility.HtmlEncode(Nome.ToString()) +"</STRONG></DIV>" +
 
                                         "<DIV>&nbsp;</DIV>" +
 
@@ -441,7 +442,7 @@ namespace Usuario
 
                                         "<DIV><STRONG>E-mail:</STRONG> "+Email.ToString()+"</DIV>" +
 
-                                        "<DIV><STRONG>Senha:</STRONG> "+Senha.ToString()+"</DIV>" +
+                                        "<DIV><STRONG>Senha:</STRONG> "+HttpUtility.HtmlEncode(Senha.ToString())+"</DIV>" +
 
                                         "<DIV>A senha é exclusiva, copie para um lugar seguro até memorizá-la, caso esqueça será preciso recadastrar uma nova.</DIV>" +
 
@@ -575,6 +576,7 @@ namespace Usuario
                 catch (Exception)
                 {
                     MessageBox1.ShowMessage("Erro ao executar a operação de gravação dos dados!");
+                    return;
                 }
                 finally
                 {
@@ -645,7 +647,7 @@ namespace Usuario
         {
             System.Data.DataView DataView = new System.Data.DataView();
 
-            DataView.Table = ((System.Data.DataSet) this.Cache["Estados"]).Tables["cep_cidade"];
+            DataView.Table = GetEstados().Tables["cep_cidade"];
             DataView.RowFilter = "cuf_codigo = " + ucodigo.ToString();
             System.Data.DataView opResult = DataView;
             return opResult;

@@ -49,9 +49,9 @@ namespace WebControl_IndicaAmigo
                 WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.cdoBasic =   (byte)1;
 
 
-                WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.username    = "smtp";
+                WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.username    = ((string)(new System.Configuration.AppSettingsReader().GetValue("WebControl_IndicaAmigo.username", typeof(string))));
 
-                WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.senhaserver = "<SMTP_PASSWORD>";
+                WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.senhaserver = ((string)(new System.Configuration.AppSettingsReader().GetValue("WebControl_IndicaAmigo.senhaserver", typeof(string))));
 
                 WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.servidor    = "smtp.mailhost.example";
 
@@ -139,9 +139,9 @@ namespace WebControl_IndicaAmigo
 						                                                            + "<TBODY> "
 						                                                            + "<TR> "
 						                                                            + "<TD> "
-						                                                            + "<IMG height=124 src=\"http://" + HttpContext.Current.Request.Url.Authority + "/imagens/topo_email.gif\" width=548 alt=\"Velleria - O Classificado mais Popular da Internet\"></TD></TR> "
+						                                                            + "<IMG height=124 src=\"http://" + HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + HttpContext.Current.Request.ServerVariables["SERVER_PORT"] + "/imagens/topo_email.gif\" width=548 alt=\"Velleria - O Classificado mais Popular da Internet\"></TD></TR> "
 						                                                            + "<TR> "
-						                                                            + "<TD style=\"PADDING-RIGHT: 25px; PADDING-LEFT: 25px; PADDING-BOTTOM: 25px; FONT: 12px Arial, Helvetica, sans-serif; PADDING-TOP: 25px\" vAlign=top background=http://" + HttpContext.Current.Request.Url.Authority + "/imagens/fundo_email.gif> "
+						                                                            + "<TD style=\"PADDING-RIGHT: 25px; PADDING-LEFT: 25px; PADDING-BOTTOM: 25px; FONT: 12px Arial, Helvetica, sans-serif; PADDING-TOP: 25px\" vAlign=top background=http://" + HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + HttpContext.Current.Request.ServerVariables["SERVER_PORT"] + "/imagens/fundo_email.gif> "
 						                                                            + "<P>Você tem uma indicação especial do(a) Amigo(a): <b>" + HttpUtility.HtmlEncode(TextNome.Text.ToUpper()) + "</b><br><br> "
 						                                                            + "<br>Olá Amigo(a), tudo bem?<br><br> "
 						                                                            + "Conheci um Site de Classificado Grátis muito interessante e útil, onde se pode encontrar <br> de tudo basta pesquisar.<br> "
@@ -152,7 +152,7 @@ namespace WebControl_IndicaAmigo
 						                                                            + "<br> "
 						                                                            + "Eu gostei demais, e recomendo que você também acesse este Site, se possível agora!<br> "
 						                                                            + "<br> "
-						                                                            + "O Site de que estou falando é o: <a target=\"_blank\" title=\"O Classificado mais Popular da Internet\" href=\"http://" + HttpContext.Current.Request.Url.Authority + "\">www.Velleria.example</a> dar uma conferida.<br> "
+						                                                            + "O Site de que estou falando é o: <a target=\"_blank\" title=\"O Classificado mais Popular da Internet\" href=\"http://" + HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + HttpContext.Current.Request.ServerVariables["SERVER_PORT"] + "\">www.Velleria.example</a> dar uma conferida.<br> "
 						                                                            + "<br> "
 						                                                            + "Abraços,<br> "
 						                                                            + "<br>" + HttpUtility.HtmlEncode(TextNome.Text.ToUpper()) + "</P> "
@@ -161,7 +161,7 @@ namespace WebControl_IndicaAmigo
 						                                                            + "</TD></TR> "
 						                                                            + "<TR> "
 						                                                            + "<TD> "
-						                                                            + "<IMG height=24 src=\"http://" + HttpContext.Current.Request.Url.Authority + "/imagens/rodape_email.gif\" width=548 alt=\"Copyright © Velleria - Todos os direitos reservados. All Rights Reserved.\"></TD></TR> "                                                                                                                                               
+						                                                            + "<IMG height=24 src=\"http://" + HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + HttpContext.Current.Request.ServerVariables["SERVER_PORT"] + "/imagens/rodape_email.gif\" width=548 alt=\"Copyright © Velleria - Todos os direitos reservados. All Rights Reserved.\"></TD></TR> "                                                                                                                                               
 						                                                            + "</TBODY> "
 						                                                            + "</TABLE> "
 						                                                            + "</p> "

@@ -19,11 +19,13 @@ using Delphi=Borland.Delphi;
 	namespace NovaSenha.Units{
 		public sealed class NovaSenha
 		{
+			[System.ThreadStatic]
 			public static MailMessage Mail;
 			public static object cdoBasic;
 			public static string username;
 			public static string senhaserver;
 			public static string servidor;
+			[System.ThreadStatic]
 			public static FbDataReader dr;
 
 			public static void ClassInit()

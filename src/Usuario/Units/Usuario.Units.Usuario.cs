@@ -20,6 +20,7 @@ using Delphi=Borland.Delphi;
 	namespace Usuario.Units{
 		public sealed partial class Usuario
 		{
+			[System.ThreadStatic]
 			public static MailMessage Mail;
 			public static object cdoBasic;
 			public static string username;

@@ -19,6 +19,7 @@ using Delphi=Borland.Delphi;
 	namespace WebControl_IndicaAmigo.Units{
 		public sealed class WebControl_IndicaAmigo
 		{
+			[System.ThreadStatic]
 			public static MailMessage Mail;
 			public static object cdoBasic;
 			public static string username;
