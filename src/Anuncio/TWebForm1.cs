@@ -652,14 +652,14 @@ namespace Anuncio
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <channel>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <title>Velleria</title>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <description>Classificados.example - O Classficado mais Popular da Internet</description>");
-        global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <link>http://" + HttpContext.Current.Request.Url.Authority + "</link>");
+        global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <link>http://" + HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + HttpContext.Current.Request.ServerVariables["SERVER_PORT"] + "</link>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <language>pt-br</language>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <copyright>Copyright (C) TALVORIO Desenvolvimento Web</copyright>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <lastBuildDate>" + global::Anuncio.Units.Anuncio.FormatoRSS + "</lastBuildDate>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <generator>Velleria RSS</generator>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <item>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <title>Classificados.example - Classificado Grátis!</title>");
-        global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <link>http://" + HttpContext.Current.Request.Url.Authority + "</link>");
+        global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <link>http://" + HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + HttpContext.Current.Request.ServerVariables["SERVER_PORT"] + "</link>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <description>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("<![CDATA[");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("");
@@ -670,7 +670,7 @@ namespace Anuncio
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  </description>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <author>Anunciante: " + Session["Email"].ToString() + "</author>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <pubDate>" + global::Anuncio.Units.Anuncio.FormatoRSS + "</pubDate>");
-        global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <guid>http://" + HttpContext.Current.Request.Url.Authority + "</guid>");
+        global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  <guid>http://" + HttpContext.Current.Request.ServerVariables["LOCAL_ADDR"] + ":" + HttpContext.Current.Request.ServerVariables["SERVER_PORT"] + "</guid>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  </item>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  </channel>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("  </rss>");
