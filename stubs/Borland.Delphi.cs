@@ -6,7 +6,7 @@ using System.Globalization;
 namespace Borland.Delphi
 {
     /// <summary>Base of the metaclass objects the compiler emits for each class.</summary>
-    public class c
+    public class TClass
     {
         protected RuntimeTypeHandle FInstanceTypeHandle;
     }
@@ -46,13 +46,13 @@ namespace Borland.Delphi.Units
     public sealed partial class System
     {
         /// <summary>The exception being handled, as Delphi's except blocks keep it.</summary>
-        public static object ne;
+        public static object ExceptObject;
         public static bool TraditionalClassNames;
         public static TLocaleOverrideProc VCLInitLocaleOverride;
         private static Random RandSeed = new Random(0);
 
         /// <summary>Compares two strings as Delphi does, null being the empty string.</summary>
-        public static int qe(string a, string b)
+        public static int CompareStr(string a, string b)
         {
             return string.CompareOrdinal(a ?? "", b ?? "");
         }

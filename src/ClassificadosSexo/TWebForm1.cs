@@ -123,11 +123,11 @@ namespace ClassificadosSexo
                         this.Label8.Text = base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["usu_nome"].ToString());
                         this.Label9.Text = base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["usu_telefone"].ToString());
                         this.LinkButton1.Text = base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["usu_email"].ToString());
-                        if (Borland.Delphi.Units.System.qe(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_visualizacao"].ToString(), null) != 0)
+                        if (Borland.Delphi.Units.System.CompareStr(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_visualizacao"].ToString(), null) != 0)
                         {
                             ClassificadosSexo.Units.ClassificadosSexo.AnunVisualizado = Convert.ToInt32(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_visualizacao"]);
                         }
-                        if (Borland.Delphi.Units.System.qe(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_visualizacao"].ToString(), null) == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_visualizacao"].ToString(), null) == 0)
                         {
                             ClassificadosSexo.Units.ClassificadosSexo.AnunVisualizado = 0;
                         }
@@ -140,7 +140,7 @@ namespace ClassificadosSexo
                         }
                         this.Label7.Text = "<div style=\"overflow-x: hidden; width:439\">" + base.Server.HtmlEncode(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_descricao"].ToString()) + "</div>";
                         this.Image1.ImageUrl = ClassificadosSexo.Units.ClassificadosSexo.dr["anun_imagem"].ToString();
-                        if (Borland.Delphi.Units.System.qe(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_imagem"].ToString(), null) == 0)
+                        if (Borland.Delphi.Units.System.CompareStr(ClassificadosSexo.Units.ClassificadosSexo.dr["anun_imagem"].ToString(), null) == 0)
                         {
                             this.Image1.ImageUrl = "imagens/velleria_100_imagem.gif";
                         }
@@ -163,9 +163,9 @@ namespace ClassificadosSexo
                     E = ((RuntimeWrappedException)E).WrappedException;
                 }
 
-                Borland.Delphi.Units.System.ne = E;
+                Borland.Delphi.Units.System.ExceptObject = E;
                 this.MessageBox1.ShowMessage("Erro ao executar a operação de leitura dos dados!");
-                Borland.Delphi.Units.System.ne = null;
+                Borland.Delphi.Units.System.ExceptObject = null;
             }
         }
 
@@ -199,12 +199,12 @@ namespace ClassificadosSexo
                         E = ((RuntimeWrappedException)E).WrappedException;
                     }
 
-                    Borland.Delphi.Units.System.ne = E;
+                    Borland.Delphi.Units.System.ExceptObject = E;
                     this.MessageBox1.ShowMessage("Erro ao executar a operação de gravação dos dados!");
-                    Borland.Delphi.Units.System.ne = null;
+                    Borland.Delphi.Units.System.ExceptObject = null;
                 }
             }
-            if (Borland.Delphi.Units.System.qe(this.Label1.Text.ToString().Trim(), null) == 0)
+            if (Borland.Delphi.Units.System.CompareStr(this.Label1.Text.ToString().Trim(), null) == 0)
             {
                 base.Response.Redirect("SemAnuncio.aspx");
             }
@@ -212,7 +212,7 @@ namespace ClassificadosSexo
 
         #region Classes
         [CLSCompliant(false), ComVisible(false)]
-        public class MetaClass : Borland.Delphi.c
+        public class MetaClass : Borland.Delphi.TClass
         {
             public static TWebForm1.MetaClass Instance;
             public MetaClass()

@@ -9,7 +9,7 @@ namespace Global
 
         protected void Application_Start(object sender, EventArgs e)
         {
-            velleria.Units.velleria.uz();
+            velleria.Units.velleria.Initialize();
             HttpRuntime.Cache["NumVisitante"] = 0;
         }
 

@@ -22,7 +22,7 @@ namespace IndicaAmigo
 		
 		[ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
-		public class ef : Borland.Delphi.c
+		public class ef : Borland.Delphi.TClass
 		{
 			static public TWebForm1.ef nb;
 			public ef()

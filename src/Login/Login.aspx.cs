@@ -67,9 +67,9 @@ namespace Login
 					// Non-Exception objects thrown by Delphi code arrive wrapped; the inner object
 					// is unwrapped so the runtime's current-exception slot gets the real value.
 					object E = _e1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) _e1).WrappedException : _e1;
-					Borland.Delphi.Units.System.ne = E;
+					Borland.Delphi.Units.System.ExceptObject = E;
 					MessageBox1.ShowMessage("Erro ao executar a operação de leitura dos dados!");
-					Borland.Delphi.Units.System.ne = null;
+					Borland.Delphi.Units.System.ExceptObject = null;
 				}
 			}
 		}
@@ -112,7 +112,7 @@ namespace Login
 
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public class ck : Borland.Delphi.c
+		public class ck : Borland.Delphi.TClass
 		{
 			/// <summary>
 			/// Single shared instance, created when the class is first touched.

@@ -22,7 +22,7 @@ namespace Tela
 		
 		[ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
-		public class eg : Borland.Delphi.c
+		public class eg : Borland.Delphi.TClass
 		{
 			static public TWebForm1.eg nc;
 			public eg()

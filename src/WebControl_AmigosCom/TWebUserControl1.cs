@@ -22,7 +22,7 @@ namespace WebControl_AmigosCom
 		
 		[ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
-		public class ed : Borland.Delphi.c
+		public class ed : Borland.Delphi.TClass
 		{
 			static public TWebUserControl1.ed mz;
 			public ed()

@@ -81,7 +81,7 @@ namespace WebControl_AnunLatEsq
                 this.FbDataAdapterEst.Fill(this.DataSetEst);
                 this.DataGridEstados.DataSource = this.DataSetEst;
                 this.DataGridEstados.DataBind();
-                if (Borland.Delphi.Units.System.qe(base.Request.QueryString["Estado"], null) == 0)
+                if (Borland.Delphi.Units.System.CompareStr(base.Request.QueryString["Estado"], null) == 0)
                 {
                     this.FbDataAdapterEst.SelectCommand.CommandText = "select anun_cod, anun_titulo from anuncios, usuarios where anun_data >= CURRENT_DATE and anun_confirmacao = \'1\' and usuarios.usu_estado = \'CEARA\' and anuncios.usu_cod = usuarios.usu_cod order by 1";
                     this.FbDataAdapterEst.Fill(this.DataSetVisualiza);
@@ -89,7 +89,7 @@ namespace WebControl_AnunLatEsq
                     this.DataGridVisualiza.DataBind();
                     this.LabelEstado.Text = "Anúncios em CEARÁ";
                 }
-                if (Borland.Delphi.Units.System.qe(base.Request.QueryString["Estado"], null) != 0)
+                if (Borland.Delphi.Units.System.CompareStr(base.Request.QueryString["Estado"], null) != 0)
                 {
                     this.FbDataAdapterEst.SelectCommand.CommandText = "select anun_cod, anun_titulo from anuncios, usuarios where anun_data >= CURRENT_DATE and anun_confirmacao = \'1\' and usuarios.usu_estado = ?" + " and anuncios.usu_cod = usuarios.usu_cod order by 1";
                     this.FbDataAdapterEst.SelectCommand.Parameters.Add(new FbParameter("ESTADO", base.Request.QueryString["Estado"].ToString()));
@@ -107,9 +107,9 @@ namespace WebControl_AnunLatEsq
                     E = ((RuntimeWrappedException)E).WrappedException;
                 }
 
-                Borland.Delphi.Units.System.ne = E;
+                Borland.Delphi.Units.System.ExceptObject = E;
                 this.MessageBox1.ShowMessage("Erro ao executar a operação de leitura dos dados!");
-                Borland.Delphi.Units.System.ne = null;
+                Borland.Delphi.Units.System.ExceptObject = null;
             }
         }
 
@@ -124,7 +124,7 @@ namespace WebControl_AnunLatEsq
 
         #region Classes
         [CLSCompliant(false), ComVisible(false)]
-        public class MetaClass : Borland.Delphi.c
+        public class MetaClass : Borland.Delphi.TClass
         {
             public static TWebUserControl1.MetaClass Instance;
             public MetaClass()

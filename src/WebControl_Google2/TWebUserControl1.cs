@@ -38,7 +38,7 @@ namespace WebControl_Google2
 
         #region Classes
         [CLSCompliant(false), ComVisible(false)]
-        public class MetaClass : Borland.Delphi.c
+        public class MetaClass : Borland.Delphi.TClass
         {
             public static TWebUserControl1.MetaClass Instance;
 

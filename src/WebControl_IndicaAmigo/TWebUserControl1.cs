@@ -209,7 +209,7 @@ namespace WebControl_IndicaAmigo
         
 		[ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
-		public class ee : Borland.Delphi.c
+		public class ee : Borland.Delphi.TClass
 		{
 			static public TWebUserControl1.ee na;
 			public ee()

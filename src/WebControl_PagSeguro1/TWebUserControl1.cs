@@ -22,7 +22,7 @@ namespace WebControl_PagSeguro1
 		
 		[ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
-		public class ec : Borland.Delphi.c
+		public class ec : Borland.Delphi.TClass
 		{
 			static public TWebUserControl1.ec my;
 			public ec()

@@ -86,8 +86,8 @@ using Delphi=Borland.Delphi;
 					}
 				} catch(Exception __exception){
 					object e = __exception is RuntimeWrappedException ? ((RuntimeWrappedException)__exception).WrappedException : __exception;
-					Delphi.Units.System.ne = e;
-					Delphi.Units.System.ne = null;
+					Delphi.Units.System.ExceptObject = e;
+					Delphi.Units.System.ExceptObject = null;
 				}
 				return Result;
 			}

@@ -78,15 +78,15 @@ namespace velleria.Units
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Tela.Units.Tela).TypeHandle);
 
 
-            // uz runs only after every unit above has been initialized; it is empty, so for now
+            // Initialize runs only after every unit above has been initialized; it is empty, so for now
             // the class constructor does its work only through the forced initializers.
-            uz();
+            Initialize();
         }
         /// <summary>
         /// Empty entry method; calling it from outside touches the type and so triggers the whole
         /// static constructor sequence above.
         /// </summary>
-        public static void uz()
+        public static void Initialize()
         {
         }
     }

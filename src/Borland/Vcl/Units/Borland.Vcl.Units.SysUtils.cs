@@ -58,8 +58,8 @@ using Delphi=Borland.Delphi;
 											OverrideUICulture = new CultureInfo((string)val);
 										} catch(Exception __exception){
 											object e = __exception is RuntimeWrappedException ? ((RuntimeWrappedException)__exception).WrappedException : __exception;
-											Delphi.Units.System.ne = e;
-											Delphi.Units.System.ne = null;
+											Delphi.Units.System.ExceptObject = e;
+											Delphi.Units.System.ExceptObject = null;
 										}
 									}
 								}
@@ -69,11 +69,11 @@ using Delphi=Borland.Delphi;
 							CodeAccessPermission.RevertAssert();
 						}
 					} catch(SecurityException e){
-						Delphi.Units.System.ne = e;
-						Delphi.Units.System.ne = null;
+						Delphi.Units.System.ExceptObject = e;
+						Delphi.Units.System.ExceptObject = null;
 					} catch(Exception __exception){
 						object e = __exception is RuntimeWrappedException ? ((RuntimeWrappedException)__exception).WrappedException : __exception;
-						Delphi.Units.System.ne = e;
+						Delphi.Units.System.ExceptObject = e;
 						throw;
 					}
 					if(OverrideUICulture == null){
