@@ -228,12 +228,7 @@ namespace ClassificadosSexo
 
             public virtual object CreateInstance()
             {
-                object ReturnValue;
-                TWebForm1 form;
-
-                form = new TWebForm1();
-                ReturnValue = form;
-                return ReturnValue;
+                return new TWebForm1();
             }
         }
         #endregion

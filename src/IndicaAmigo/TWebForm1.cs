@@ -22,22 +22,21 @@ namespace IndicaAmigo
 		
 		[ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
-		public class ef : Borland.Delphi.TClass
+		public class MetaClass : Borland.Delphi.TClass
 		{
-			static public TWebForm1.ef nb;
-			public ef()
+			public static TWebForm1.MetaClass Instance;
+			public MetaClass()
 			{
 			  this.FInstanceTypeHandle = typeof(TWebForm1).TypeHandle;
 			}
-			static ef()
+			static MetaClass()
 			{
-			  nb = new TWebForm1.ef();
+			  Instance = new TWebForm1.MetaClass();
 			  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TWebForm1).TypeHandle);
 			}
-			public virtual Object __n44d8890f883820620ec58307()
+			public virtual Object CreateInstance()
 			{
-			  Object result = new TWebForm1();
-			  return result;
+			  return new TWebForm1();
 			}
 		}
 

@@ -112,24 +112,23 @@ namespace Login
 
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public class ck : Borland.Delphi.TClass
+		public class MetaClass : Borland.Delphi.TClass
 		{
 			/// <summary>
 			/// Single shared instance, created when the class is first touched.
 			/// </summary>
-			public static ck lm = new ck();
-			public ck()
+			public static MetaClass Instance = new MetaClass();
+			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(Login.TWebForm1).TypeHandle;
 			}
-			static ck()
+			static MetaClass()
 			{
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Login.TWebForm1).TypeHandle);
 			}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object CreateInstance()
 			{
-				object Result = new Login.TWebForm1();
-				return Result;
+				return new Login.TWebForm1();
 			}
 		}
 

@@ -22,22 +22,21 @@ namespace Tela
 		
 		[ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
-		public class eg : Borland.Delphi.TClass
+		public class MetaClass : Borland.Delphi.TClass
 		{
-			static public TWebForm1.eg nc;
-			public eg()
+			public static TWebForm1.MetaClass Instance;
+			public MetaClass()
 			{
 			  this.FInstanceTypeHandle = typeof(TWebForm1).TypeHandle;
 			}
-			static eg()
+			static MetaClass()
 			{
-			  nc = new TWebForm1.eg();
+			  Instance = new TWebForm1.MetaClass();
 			  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TWebForm1).TypeHandle);
 			}
-			public virtual Object __n44d8890f883820620ec58307()
+			public virtual Object CreateInstance()
 			{
-			  Object result = new TWebForm1();
-			  return result;
+			  return new TWebForm1();
 			}
 		}
 

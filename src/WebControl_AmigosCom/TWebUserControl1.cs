@@ -22,22 +22,21 @@ namespace WebControl_AmigosCom
 		
 		[ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
-		public class ed : Borland.Delphi.TClass
+		public class MetaClass : Borland.Delphi.TClass
 		{
-			static public TWebUserControl1.ed mz;
-			public ed()
+			public static TWebUserControl1.MetaClass Instance;
+			public MetaClass()
 			{
 			  this.FInstanceTypeHandle = typeof(TWebUserControl1).TypeHandle;
 			}
-			static ed()
+			static MetaClass()
 			{
-			  mz = new TWebUserControl1.ed();
+			  Instance = new TWebUserControl1.MetaClass();
 			  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TWebUserControl1).TypeHandle);
 			}
-			public virtual Object __n44d8890f883820620ec58307()
+			public virtual Object CreateInstance()
 			{
-			  Object result = new TWebUserControl1();
-			  return result;
+			  return new TWebUserControl1();
 			}
 		}
 

@@ -55,12 +55,7 @@ namespace WebControl_Google2
 
             public virtual object CreateInstance()
             {
-                object ReturnValue;
-                TWebUserControl1 control;
-
-                control = new TWebUserControl1();
-                ReturnValue = control;
-                return ReturnValue;
+                return new TWebUserControl1();
             }
         }
         #endregion

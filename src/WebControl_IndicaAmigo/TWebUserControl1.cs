@@ -209,22 +209,21 @@ namespace WebControl_IndicaAmigo
         
 		[ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
-		public class ee : Borland.Delphi.TClass
+		public class MetaClass : Borland.Delphi.TClass
 		{
-			static public TWebUserControl1.ee na;
-			public ee()
+			public static TWebUserControl1.MetaClass Instance;
+			public MetaClass()
 			{
 			  this.FInstanceTypeHandle = typeof(TWebUserControl1).TypeHandle;
 			}
-			static ee()
+			static MetaClass()
 			{
-			  na = new TWebUserControl1.ee();
+			  Instance = new TWebUserControl1.MetaClass();
 			  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TWebUserControl1).TypeHandle);
 			}
-			public virtual Object __n44d8890f883820620ec58307()
+			public virtual Object CreateInstance()
 			{
-			  Object result = new TWebUserControl1();
-			  return result;
+			  return new TWebUserControl1();
 			}
 		}
 

@@ -22,22 +22,21 @@ namespace WebControl_PagSeguro1
 		
 		[ComVisibleAttribute(false)]
 		[CLSCompliantAttribute(false)]
-		public class ec : Borland.Delphi.TClass
+		public class MetaClass : Borland.Delphi.TClass
 		{
-			static public TWebUserControl1.ec my;
-			public ec()
+			public static TWebUserControl1.MetaClass Instance;
+			public MetaClass()
 			{
 			  this.FInstanceTypeHandle = typeof(TWebUserControl1).TypeHandle;
 			}
-			static ec()
+			static MetaClass()
 			{
-			  my = new TWebUserControl1.ec();
+			  Instance = new TWebUserControl1.MetaClass();
 			  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TWebUserControl1).TypeHandle);
 			}
-			public virtual Object __n44d8890f883820620ec58307()
+			public virtual Object CreateInstance()
 			{
-			  Object result = new TWebUserControl1();
-			  return result;
+			  return new TWebUserControl1();
 			}
 		}
 
