@@ -67,7 +67,7 @@ namespace Anuncio
 
     private void InitializeComponent()
     {
-        var _ = new AppSettingsReader();
+        AppSettingsReader configurationAppSettings = new AppSettingsReader();
         this.FbCommand1 = new FirebirdSql.Data.FirebirdClient.FbCommand();
         this.FbCommand2 = new FirebirdSql.Data.FirebirdClient.FbCommand();
         this.FbCommand3 = new FirebirdSql.Data.FirebirdClient.FbCommand();
@@ -136,7 +136,7 @@ namespace Anuncio
         this.FbCommandVerifica.Connection = this.FbConnection1;
         this.FbCommandVerifica.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("USUARIO", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "usu_cod", System.Data.DataRowVersion.Current, null));
         this.FbCommandVerifica.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("TITULO", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40, "anun_titulo"));
-        this.FbConnection1.ConnectionString = (string)_.GetValue("FbConnection1.ConnectionString", typeof(string));
+        this.FbConnection1.ConnectionString = (string)configurationAppSettings.GetValue("FbConnection1.ConnectionString", typeof(string));
         this.DataSet1.DataSetName = "NewDataSet";
         this.DataSet1.Locale = new System.Globalization.CultureInfo("pt-BR");
         this.FbDataAdapter1.DeleteCommand = this.FbCommand10;
@@ -376,8 +376,8 @@ namespace Anuncio
                             }
                         DropDownList.SelectedIndex = DropDownList.Items.IndexOf(DropDownList.Items.FindByText(LRegs["anun_secao"].ToString()));
                         TextTitulo.Text = LRegs["anun_titulo"].ToString();
-                        global::Anuncio.Units.Anuncio.DataVencimento = ((TDateTime)(System.Convert.ToDateTime(LRegs["anun_data"])));
-                        global::Anuncio.Units.Anuncio.DataAtual = ((TDateTime)(System.Convert.ToDateTime(System.DateTime.Now.ToShortDateString())));
+                        global::Anuncio.Units.Anuncio.DataVencimento = System.Convert.ToDateTime(LRegs["anun_data"]);
+                        global::Anuncio.Units.Anuncio.DataAtual = System.Convert.ToDateTime(System.DateTime.Now.ToShortDateString());
                         DropDownListDias.SelectedIndex = DropDownListDias.Items.IndexOf(DropDownListDias.Items.FindByText(System.Convert.ToDouble((global::Anuncio.Units.Anuncio.DataVencimento - global::Anuncio.Units.Anuncio.DataAtual)).ToString()));
                         FreeTextBoxDesc.Text = LRegs["anun_descricao"].ToString();
                         ImageAnuncio.ImageUrl = LRegs["anun_imagem"].ToString();
@@ -398,12 +398,6 @@ namespace Anuncio
 
     public void ExecutarCommand(FirebirdSql.Data.FirebirdClient.FbCommand Com)
     {
-        string dsyyyy = null;
-        string Dyyyy = null;
-        string myyyy = null;
-        string ayyyy = null;
-        string hyyyy = null;
-        bool sifunciarow = true;
         Com.Connection.Open();
         try
             {
@@ -435,7 +429,7 @@ namespace Anuncio
                                 if (object.ReferenceEquals(Com, FbDataAdapter1.UpdateCommand))
                                     {
                                         Com.Parameters["@p7"].Value = string.Format("{0:dd/MM/yyyy}", ViewState["DataAnun"]);
-                                        if (CheckBox1.Checked == sifunciarow)
+                                        if (CheckBox1.Checked)
                                             {
                                                 Com.Parameters["@p7"].Value = string.Format("{0:dd/MM/yyyy}", System.DateTime.Now.AddDays(System.Convert.ToInt32(DropDownListDias.SelectedItem.Text)));
                                             }
@@ -457,7 +451,7 @@ namespace Anuncio
                                                 return;
                                             }
                                         global::Anuncio.Units.Anuncio.Tamanho = (System.Convert.ToDouble(file1.PostedFile.ContentLength) / 1024);
-                                        if (Convert.ToBoolean(global::Anuncio.Units.Anuncio.Tamanho > global::Anuncio.Units.Anuncio.Permitido))
+                                        if (global::Anuncio.Units.Anuncio.Tamanho > global::Anuncio.Units.Anuncio.Permitido)
                                             {
                                                 MessageBox1.ShowMessage("O tamanho máximo permitido do arquivo é de " + System.Convert.ToString(global::Anuncio.Units.Anuncio.Permitido, null) + "Kb");
                                                 return;
@@ -465,7 +459,7 @@ namespace Anuncio
                                         global::Anuncio.Units.Anuncio.AFile = Session["Codigo"].ToString() + SysUtils.ChangeFileExt(global::Anuncio.Units.Anuncio.AFile, "");
                                         global::Anuncio.Units.Anuncio.AFile = UnCliptografia.Units.UnCliptografia.Criptografia(global::Anuncio.Units.Anuncio.AFile) + global::Anuncio.Units.Anuncio.Extensao;
                                         file1.PostedFile.SaveAs(Server.MapPath("/") + "anuncios\\imagens\\" + global::Anuncio.Units.Anuncio.AFile);
-                                        Com.Parameters["@p5"].Value = (string.Format("anuncios/imagens/", global::Anuncio.Units.Anuncio.AFile)) + global::Anuncio.Units.Anuncio.AFile;
+                                        Com.Parameters["@p5"].Value = "anuncios/imagens/" + global::Anuncio.Units.Anuncio.AFile;
                                         if (Convert.ToBoolean(string.Compare("anuncios/imagens/" + global::Anuncio.Units.Anuncio.AFile, ImageAnuncio.ImageUrl)) && Convert.ToBoolean(string.Compare(ImageAnuncio.ImageUrl, "imagens/velleria_sem_imagem.gif")))
                                             {
                                                 global::Anuncio.Units.Anuncio.Arq = Server.MapPath(ImageAnuncio.ImageUrl);
@@ -508,16 +502,11 @@ namespace Anuncio
                 global::Anuncio.Units.Anuncio.ArquivoSR.Close();
             }
         global::Anuncio.Units.Anuncio.DataHora = System.DateTime.Now;
-        SysUtils.DateTimeToString(ref dsyyyy, "ddd", ((TDateTime)(global::Anuncio.Units.Anuncio.DataHora)));
-        global::Anuncio.Units.Anuncio.ds = dsyyyy;
-        SysUtils.DateTimeToString(ref Dyyyy, "dd", ((TDateTime)(global::Anuncio.Units.Anuncio.DataHora)));
-        global::Anuncio.Units.Anuncio.dm = Dyyyy;
-        SysUtils.DateTimeToString(ref myyyy, "MMM", ((TDateTime)(global::Anuncio.Units.Anuncio.DataHora)));
-        global::Anuncio.Units.Anuncio.m = myyyy;
-        SysUtils.DateTimeToString(ref ayyyy, "yyyy", ((TDateTime)(global::Anuncio.Units.Anuncio.DataHora)));
-        global::Anuncio.Units.Anuncio.a = ayyyy;
-        SysUtils.DateTimeToString(ref hyyyy, "HH:mm:ss", ((TDateTime)(global::Anuncio.Units.Anuncio.DataHora)));
-        global::Anuncio.Units.Anuncio.h = hyyyy;
+        SysUtils.DateTimeToString(ref global::Anuncio.Units.Anuncio.ds, "ddd", global::Anuncio.Units.Anuncio.DataHora);
+        SysUtils.DateTimeToString(ref global::Anuncio.Units.Anuncio.dm, "dd", global::Anuncio.Units.Anuncio.DataHora);
+        SysUtils.DateTimeToString(ref global::Anuncio.Units.Anuncio.m, "MMM", global::Anuncio.Units.Anuncio.DataHora);
+        SysUtils.DateTimeToString(ref global::Anuncio.Units.Anuncio.a, "yyyy", global::Anuncio.Units.Anuncio.DataHora);
+        SysUtils.DateTimeToString(ref global::Anuncio.Units.Anuncio.h, "HH:mm:ss", global::Anuncio.Units.Anuncio.DataHora);
         if (string.Equals(global::Anuncio.Units.Anuncio.ds, "seg"))
             {
                 global::Anuncio.Units.Anuncio.ds = "Mon";
@@ -645,7 +634,7 @@ namespace Anuncio
                             }
                     }
             }
-        global::Anuncio.Units.Anuncio.FormatoRSS = ((((((((global::Anuncio.Units.Anuncio.ds + ", ") + global::Anuncio.Units.Anuncio.dm) + " ") + global::Anuncio.Units.Anuncio.m) + " ") + global::Anuncio.Units.Anuncio.a) + " ") + global::Anuncio.Units.Anuncio.h) + " GMT";
+        global::Anuncio.Units.Anuncio.FormatoRSS = global::Anuncio.Units.Anuncio.ds + ", " + global::Anuncio.Units.Anuncio.dm + " " + global::Anuncio.Units.Anuncio.m + " " + global::Anuncio.Units.Anuncio.a + " " + global::Anuncio.Units.Anuncio.h + " GMT";
         global::Anuncio.Units.Anuncio.ArquivoSW = new System.IO.StreamWriter(global::Anuncio.Units.Anuncio.DirArq);
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("<?xml version=\"1.0\" ?>");
         global::Anuncio.Units.Anuncio.ArquivoSW.WriteLine("<rss version=\"2.0\">");

@@ -393,9 +393,8 @@ namespace Classificados {
 					FbCommandSomaV.Parameters[0].Value = Classificados.Units.Classificados.AnunVisualizado.ToString();
 					FbCommandSomaV.ExecuteNonQuery();
 				}
-				catch (Exception e1)
+				catch (Exception)
 				{
-					Exception ne = e1 is System.Runtime.CompilerServices.RuntimeWrappedException ? (Exception)((System.Runtime.CompilerServices.RuntimeWrappedException)e1).WrappedException : e1;
 					MessageBox1.ShowMessage("Erro ao executar a operação de gravação dos dados!");
 				}
 				finally
@@ -492,9 +491,8 @@ namespace Classificados {
 					}
 				}				
 			}
-			catch (Exception e1)
+			catch (Exception)
 			{
-				Exception ne = e1 is System.Runtime.CompilerServices.RuntimeWrappedException ? (Exception)((System.Runtime.CompilerServices.RuntimeWrappedException)e1).WrappedException : e1;
 				MessageBox1.ShowMessage("Erro ao executar a operação de leitura dos dados!");
 			}
 			finally
@@ -522,9 +520,8 @@ namespace Classificados {
 				}
 				Com.ExecuteNonQuery();
 			}
-			catch (Exception ne1)
+			catch (Exception)
 			{
-				Exception ne = ne1 is System.Runtime.CompilerServices.RuntimeWrappedException ? (Exception)((System.Runtime.CompilerServices.RuntimeWrappedException)ne1).WrappedException : ne1;
 				MessageBox1.ShowMessage("Erro ao executar a operação dos dados!");
 			}
 			finally

@@ -49,7 +49,7 @@ namespace EstadosCidades {
             Button1.Click += new EventHandler(Button1_Click);
             Load += new EventHandler(Page_Load);
 
-            FbConnection1.ConnectionString = ((System.Configuration.AppSettingsReader)configurationAppSettings).GetValue("FbConnection1.ConnectionString", typeof(string)) as string;
+            FbConnection1.ConnectionString = configurationAppSettings.GetValue("FbConnection1.ConnectionString", typeof(string)) as string;
 
             FbDataAdapter2.DeleteCommand = FbCommand4;
             FbDataAdapter2.InsertCommand = FbCommand2;

@@ -36,7 +36,7 @@ namespace Login
 						if (query.Read())
 						{
 							string tmpCliptografia = UnCliptografia.Units.UnCliptografia.Criptografia(TextSenha.Text);
-							string tmpSenha = ((System.Object) query["usu_senha"]).ToString();
+							string tmpSenha = query["usu_senha"].ToString();
 							// The stored value is compared with the transformed input, so both
 							// must come from the same Criptografia routine; a mismatch falls
 							// through to the error message.
@@ -92,7 +92,7 @@ namespace Login
 
 		private void Page_Load(System.Object sender, System.EventArgs e)
 		{
-			((HtmlGenericControl) PageTitulo).InnerText = "Classificados.example - Login";
+			PageTitulo.InnerText = "Classificados.example - Login";
 			// Registration redirects back here with novo=0, which triggers the welcome message.
 			if (System.Object.Equals(Request.QueryString["novo"], "0"))
 			{

@@ -38,7 +38,7 @@ namespace NovaSenha {
             FbCommand1.Connection = FbConnection1;
             FbCommand1.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("EMAIL", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, "usu_email"));
 
-            FbConnection1.ConnectionString = ((System.Configuration.AppSettingsReader)configurationAppSettings).GetValue("FbConnection1.ConnectionString", typeof(string)) as string;
+            FbConnection1.ConnectionString = configurationAppSettings.GetValue("FbConnection1.ConnectionString", typeof(string)) as string;
 
             FbCommand2.CommandText = "UPDATE usuarios SET usu_senha = ? WHERE (lower(usu_email) = ?)";
             FbCommand2.Connection = FbConnection1;
@@ -159,7 +159,6 @@ namespace NovaSenha {
         }
 
         public string SoNumeros([System.Runtime.InteropServices.In] string Texto) {
-            string result;
             int Cont, Tam;
             string Aux = "";
 
@@ -182,9 +181,7 @@ namespace NovaSenha {
                 }
                 Cont++;
             }
-            result = Aux;
-
-            return result;
+            return Aux;
         }
     }
 }

@@ -167,15 +167,15 @@ namespace WebControl_IndicaAmigo
 						                                                            + "</p> "
 						                                                            + "</BODY></HTML>";
 
-                    WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.Mail.Fields.Add(System.String.Concat ("http://schemas.microsoft.com/cdo/configuration/smtpauthenticate"), WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.cdoBasic);
+                    WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.Mail.Fields.Add("http://schemas.microsoft.com/cdo/configuration/smtpauthenticate", WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.cdoBasic);
 
-                    WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.Mail.Fields.Add(System.String.Concat ("http://schemas.microsoft.com/cdo/configuration/sendusername"), WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.username);
+                    WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.Mail.Fields.Add("http://schemas.microsoft.com/cdo/configuration/sendusername", WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.username);
 
-                    WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.Mail.Fields.Add(System.String.Concat ("http://schemas.microsoft.com/cdo/configuration/sendpassword"), WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.senhaserver);
+                    WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.Mail.Fields.Add("http://schemas.microsoft.com/cdo/configuration/sendpassword", WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.senhaserver);
 
-                    WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.Mail.Fields.Add(System.String.Concat ("http://schemas.microsoft.com/cdo/configuration/smtpserver"), WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.servidor);
+                    WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.Mail.Fields.Add("http://schemas.microsoft.com/cdo/configuration/smtpserver", WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.servidor);
 
-                    WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.Mail.Fields.Add(System.String.Concat ("http://schemas.microsoft.com/cdo/configuration/smtpserverport"), "25");
+                    WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.Mail.Fields.Add("http://schemas.microsoft.com/cdo/configuration/smtpserverport", "25");
 
 
                     SmtpMail.SmtpServer = WebControl_IndicaAmigo.Units.WebControl_IndicaAmigo.servidor;

@@ -19,13 +19,7 @@ using Delphi=Borland.Delphi;
 		{
 			public static string Criptografia(string aTexto)
 			{
-				string Result;
-				string CriptografadoTexto;
-				   CriptografadoTexto =  FormsAuthentication.HashPasswordForStoringInConfigFile(aTexto, "MD5");
-
-				   Result = CriptografadoTexto;
-
-				return Result;
+				return FormsAuthentication.HashPasswordForStoringInConfigFile(aTexto, "MD5");
 			}
 
 			public static string Crypt(string Action, string Src)
