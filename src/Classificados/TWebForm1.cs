@@ -16,7 +16,7 @@ namespace Classificados {
 	[Borland.Delphi.TUnitName("Classificados")]
 	public class TWebForm1 : System.Web.UI.Page {
 
-		#region De-Branched Variables
+		#region Controles
 		protected System.Web.UI.HtmlControls.HtmlGenericControl PageTitulo;
 		protected System.Web.UI.WebControls.Button Button1;
 		protected System.Web.UI.WebControls.DataGrid DataGrid1;

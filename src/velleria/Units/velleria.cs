@@ -78,8 +78,8 @@ namespace velleria.Units
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Tela.Units.Tela).TypeHandle);
 
 
-            // Initialize runs only after every unit above has been initialized; it is empty, so for now
-            // the class constructor does its work only through the forced initializers.
+            // Initialize runs only after every unit above has been initialized; it is empty, so for
+            // now the class constructor does its work only through the forced initializers.
             Initialize();
         }
         /// <summary>
